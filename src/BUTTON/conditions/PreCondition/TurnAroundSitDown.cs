@@ -1,0 +1,55 @@
+using System;
+
+namespace BUTTON.Conditions.PreCondition
+{
+    internal class TurnAroundSitDown : Condition
+    {
+        private String nextMessage;
+        bool once;
+        DateTime nextMessTimer;
+        int firstMessageLen;
+        int secondMessageLen;
+
+        public TurnAroundSitDown()
+        {
+
+            type = ConditionType.PRE_CONDITION;
+            screenMessage = "Turn around and sit down";
+            nextMessage = "Dude no cheating!";
+            freqType = CondFreq.PRECON_COMMON;
+            ticketCalc();
+            isPhysical = true;
+            isCrazy = true;
+        }
+
+        public override void init()
+        {
+            Random rand = new Random(DateTime.Now.Millisecond);
+            firstMessageLen = rand.Next(PRE_CONDITION_DURATION, PRE_CONDITION_DURATION_LONGER+1);
+            secondMessageLen = rand.Next(PRE_CONDITION_ALT_DURATION_SHORT, PRE_CONDITION_ALT_DURATION+1);
+            timerLength = firstMessageLen+secondMessageLen;
+            GlobalVars.muteGO = true;
+        }
+
+        public override bool isValid()
+        {
+
+            return true;
+        }
+
+        public override bool run()
+        {
+            if (!once)
+            {
+                once = true;
+                nextMessTimer = DateTime.Now;
+            }
+            if (DateTime.Now.Subtract(nextMessTimer).Seconds > firstMessageLen)
+            {
+                screenMessage = nextMessage;
+            }
+            return true;
+        }
+
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+
+
+namespace BUTTON.Conditions.EndCondition
+{
+	class GenAnyButton : Condition
+	{
+		private Game1 game;
+		private Random rand;
+		private bool[] playerHasPressed;
+		private int winLoseNum;
+
+		public GenAnyButton()
+		{
+			game = GlobalVars.getGame();
+			this.timerLength = END_CONDITION_DURATION;
+			this.type = ConditionType.END_CONDITION;
+			this.freqType = CondFreq.ENDCON_COMMON;
+			this.ticketCalc();
+			playerHasPressed = new bool[8];
+			for(int a = 0; a < 8; a++){
+				playerHasPressed[a] = false;
+			}
+		}
+		public override void reset(){
+			playerHasPressed = new bool[8];
+			for(int a = 0; a < 8; a++){
+				playerHasPressed[a] = false;
+			}
+		}
+		public override void init(){
+			rand = new Random(DateTime.Now.Millisecond);
+			if(rand.NextDouble() < .10){//.1
+				winLoseNum = 0; //Make them win
+			}else{
+				winLoseNum = 1; //Make them lose
+			}
+			this.screenMessage = "Any player whose button is pressed " + GlobalVars.WIN_LOSE_WORDS[winLoseNum];
+		}
+		public override bool isValid()
+		{
+			return true;
+		}
+
+		public override string getPastTenseMessage(){
+			return "Any player whose button was pressed " + GlobalVars.WIN_LOSE_WORDS_PAST_TENSE[winLoseNum];
+		}
+
+		public override string getScreenMessage(){
+			return this.screenMessage;
+		}
+
+		public override bool run()
+		{
+			bool rv = true;
+			int numAlive = 0;
+			
+			for(int a = 0; a < 8; a++){
+				PlayerActive state = game.getPlayers()[a].getPlayerState();
+				if(state != PlayerActive.ALIVE && state != 0){
+					numAlive++;
+				}
+				if(game.getPlayers()[a].getController().numTimesPressed() == 1
+				   		&& (state == PlayerActive.ALIVE) && !playerHasPressed[a]){
+					if(winLoseNum == 0){
+						GlobalVars.getGame().getPlayers()[a].setPlayerState(PlayerActive.WIN);
+					}else{
+						GlobalVars.getGame().getPlayers()[a].setPlayerState(PlayerActive.DIEING);
+					}
+					playerHasPressed[a] = true;
+				}
+			}
+			if(numAlive == GlobalVars.getGame().numActivePLayers){
+				endRoundin = 1;
+			}
+
+			return rv;
+		}
+	}
+}

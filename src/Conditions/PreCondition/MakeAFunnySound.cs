@@ -1,0 +1,32 @@
+// converted from java to C#
+// DUE 4/6/2011
+using BUTTON.States;
+
+
+
+namespace BUTTON.Conditions.PreCondition
+{
+    class MakeAFunnySound : Condition
+    {
+        public MakeAFunnySound()
+        {
+            type = ConditionType.PRE_CONDITION;
+            screenMessage = "Make a really funny sound";
+            this.timerLength = PRE_CONDITION_DURATION;
+            this.freqType = CondFreq.PRECON_OFTEN;
+            this.ticketCalc();
+
+        }
+
+        public override bool isValid()
+        {
+            return true;
+        }
+
+        public override bool run()
+        {
+            return true;
+        }
+
+    }
+}

@@ -1,0 +1,8 @@
+using Microsoft.Xna.Framework;
+
+namespace BUTTON.Audio
+{
+    class IMusic
+    {
+    }
+}

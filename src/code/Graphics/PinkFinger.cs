@@ -1,0 +1,27 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+
+namespace BUTTON.Graphics
+{
+    class PinkFinger:FingerAnim
+    {
+        public PinkFinger(Game game, Vector2 position)
+            : base(game, position)
+        {
+            this.fingerNum = 3;
+        }
+
+        public override void LoadContent()
+        {
+            if (this.content == null)
+                content = new Microsoft.Xna.Framework.Content.ContentManager(game.Services, "Content");
+
+            frame[0] = content.Load<Texture2D>("AnimationsV2\\fingers\\fingers_naked_cat_01");
+        }
+    }
+}
