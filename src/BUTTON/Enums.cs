@@ -19,7 +19,8 @@ namespace BUTTON {
 
     public enum PlayerActive
     {
-        INACTIVE, ALIVE, DEAD, SAD, WIN, DIEING
+        INACTIVE, ALIVE, DEAD, SAD, WIN, DIEING,
+        SPECTATOR = INACTIVE
     }    
 
     public enum SfxType
@@ -29,6 +30,16 @@ namespace BUTTON {
         COUNTDOWN0, COUNTDOWN1, COUNTDOWN2, COUNTDOWN3, COUNTDOWN4,
         JINGLE0, JINGLE1, JINGLE2, JINGLE3, JINGLE4, JINGLE5, JINGLE6,
         ROUND_END
+    }
+
+    public enum MenuButton
+    {
+        CONTROLLERS, MEGA_MODE, SETTINGS, CREDITS
+    }
+
+    public enum PlayerColor
+    {
+        BLUE
     }
 
     public enum characters

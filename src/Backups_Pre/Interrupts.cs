@@ -54,7 +54,7 @@ namespace BUTTON.Conditions.CountDown
             if (num < r)
             {
                 screenMessage = "Fast!";
-                TryPlaying(sdGO);
+                TryPlaying(sdGO, 1f);
             }
             else
             {

@@ -33,6 +33,11 @@ namespace BUTTON.Conditions
         public static int SUB_SEQUENCE_BUFFER_TIME_LONG = 2;
 
         public static double CHANCE_WIN_END_CONDITION = 0.75;
+
+        // indexes into GlobalVars.WIN_LOSE_WORDS
+        protected const int WIN = 0;
+        protected const int LOSE = 1;
+        protected enum WinLose { WIN, LOSE }
         //////////////
 
 

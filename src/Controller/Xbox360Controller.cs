@@ -187,7 +187,7 @@ namespace BUTTON.Controller
                 for (int i = 0; i < MAX_BUTTONS; i++)
                 {                    
                     playerButton[i] = Buttons.A;
-                    gamePadState = GamePad.GetState(playerIndex);
+                    gamePadState = GamePad.GetState((Microsoft.Xna.Framework.PlayerIndex)playerIndex);
                 }
             }
             else if (controllerMode == ControllerMode.MEGA_MODE)
@@ -196,7 +196,7 @@ namespace BUTTON.Controller
                 {
                     playerButton[i] = Buttons.A;
                 }
-                gamePadState = GamePad.GetState(controllerNum);
+                gamePadState = GamePad.GetState((Microsoft.Xna.Framework.PlayerIndex)controllerNum);
             }
             else if (controllerMode == ControllerMode.MEGA_MODE_4)
             {
@@ -204,11 +204,11 @@ namespace BUTTON.Controller
                 {
                     playerButton[i] = (int)(playerIndex) % 2 == 0 ? Buttons.X : Buttons.B;
                 }                
-                gamePadState = GamePad.GetState(controllerNum);
+                gamePadState = GamePad.GetState((Microsoft.Xna.Framework.PlayerIndex)controllerNum);
             }
             else 
             {                
-                gamePadState = GamePad.GetState(controllerNum);
+                gamePadState = GamePad.GetState((Microsoft.Xna.Framework.PlayerIndex)controllerNum);
             }
             
             if (gamePadState.IsConnected)                                               // If the gamePadState is connected
@@ -303,12 +303,12 @@ namespace BUTTON.Controller
 
         public void loseRumble(LJPlayerIndex playerIndex)
         {
-            GamePad.SetVibration(playerIndex, (float)0.4, (float)0.4);
+            GamePad.SetVibration((Microsoft.Xna.Framework.PlayerIndex)playerIndex, (float)0.4, (float)0.4);
         }
 
         public void turnOffRumble(LJPlayerIndex playerIndex)
         {
-            GamePad.SetVibration(playerIndex, (float)0.0f, (float)0.0f);
+            GamePad.SetVibration((Microsoft.Xna.Framework.PlayerIndex)playerIndex, (float)0.0f, (float)0.0f);
         }
 
         public void clearUpDown()

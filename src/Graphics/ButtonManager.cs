@@ -42,7 +42,7 @@ namespace BUTTON.Graphics
 
         private void chooseAnim()
         {
-            if (GlobalVars.getEvnInfo() == Environment.NORMAL)
+            if (GlobalVars.getEvnInfo() == EnviormentInfo.NORMAL)
                 currentAnimation = normalButton;
             else
                 currentAnimation = crazyButton;

@@ -41,13 +41,13 @@ namespace BUTTON.Graphics
             Rectangle screen2Rec = new Rectangle(0, 0, 1280, 720);
             if (backgroundIndex- 1 >= 0)
             {
-                spriteBatch.Draw(pairing[backgroundIndex - 1], screen2Rec, new Microsoft.Xna.Framework.Graphics.Color(255, 255, 255, (byte)fadeInVal));
+                spriteBatch.Draw(pairing[backgroundIndex - 1], screen2Rec, new Color((byte)255, (byte)255, (byte)255, (byte)fadeInVal));
             }
             else
             {
-                spriteBatch.Draw(pairing[pairing.Length - 1], screen2Rec, new Microsoft.Xna.Framework.Graphics.Color(255, 255, 255, (byte)fadeInVal));
+                spriteBatch.Draw(pairing[pairing.Length - 1], screen2Rec, new Color((byte)255, (byte)255, (byte)255, (byte)fadeInVal));
             }
-            spriteBatch.Draw(pairing[backgroundIndex2], screen2Rec, new Microsoft.Xna.Framework.Graphics.Color(255, 255, 255, (byte)fadeOutVal));
+            spriteBatch.Draw(pairing[backgroundIndex2], screen2Rec, new Color((byte)255, (byte)255, (byte)255, (byte)fadeOutVal));
             
            
         }

@@ -10,8 +10,8 @@ namespace BUTTON
 	{
 		private static Game1 mygame;
 
-		public static bool isPcBuild = false;
-		public static bool isKeyboard = false;
+		public static bool isPcBuild = true;
+		public static bool isKeyboard = true;
 		public static bool isCustomController = false;
 
 		public static bool isFullScreen = false;
@@ -41,6 +41,10 @@ namespace BUTTON
 		public static int MUSIC_SETTING_DEFAULT = 1;
 		public static int SOUND_SETTING_DEFAULT = 1;
 		public static int[] activeControllers = new int[4];
+
+		// slider values of Settings.crazy and Settings.physical
+		public static class Crazy { public const int OFF = 0; public const int EXTRA = 2; }
+		public static class Physical { public const int OFF = 0; }
 		
 		/// <summary>
 		/// DEBUG VARS INSIDE

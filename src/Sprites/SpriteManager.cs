@@ -298,7 +298,7 @@ namespace BUTTON.Graphics
                 spriteBatch.End();
                 return;
             }
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None, SpriteScale);
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.NonPremultiplied, null, null, null, null, SpriteScale);
             bgMan.Draw(gameTime, spriteBatch);
             metalMan.Draw(gameTime, spriteBatch);
              for (int a = 0; a < spriteList.Count; a++)
@@ -765,7 +765,7 @@ namespace BUTTON.Graphics
                 newNormalBG.setOriginalPos();
             }
             String precountdown = "(Press start to return to the main menu)";
-            Fonts preCountDown = new PressStartFont(this.game, precountdown, new Vector2(), precountdown);
+            PressStartFont preCountDown = new PressStartFont(this.game, precountdown, new Vector2(), precountdown);
             preCountDown.LoadContent();
             this.spriteList.Add(preCountDown);
             preCountDown.setPositionUsingMiddle(new Vector2(1280 / 2, 370));

@@ -1,4 +1,3 @@
-using BUTTON.Conditions.CrazyOcto;
 using BUTTON.Graphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;

@@ -113,12 +113,12 @@ namespace BUTTON.Controller
 
         public void loseRumble(LJPlayerIndex playerIndex)
         {
-            GamePad.SetVibration(playerIndex, 0.75f, 0.75f);
+            GamePad.SetVibration((Microsoft.Xna.Framework.PlayerIndex)playerIndex, 0.75f, 0.75f);
         }
 
         public void turnOffRumble(LJPlayerIndex playerIndex)
         {
-            GamePad.SetVibration(playerIndex, 0.0f, 0.0f);
+            GamePad.SetVibration((Microsoft.Xna.Framework.PlayerIndex)playerIndex, 0.0f, 0.0f);
         }
 
         public void clearUpDown()

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using BUTTON.Graphics;
-using BUTTON.VisualElements;
 using BUTTON.Conditions;
 namespace BUTTON.States
 {

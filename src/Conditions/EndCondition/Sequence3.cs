@@ -1,6 +1,5 @@
 using System;
 using BUTTON.Controller;
-using BUTTON.VisualElements;
 using Microsoft.Xna.Framework;
 namespace BUTTON.Conditions.EndCondition
 {

@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using BUTTON.Conditions;
-using BUTTON.Conditions.CrazyOcto;
 using BUTTON.Graphics;
 
 namespace BUTTON.States

@@ -1,4 +1,3 @@
-using BUTTON.Audio.Event;
 
 namespace BUTTON.Conditions.PreCondition
 {

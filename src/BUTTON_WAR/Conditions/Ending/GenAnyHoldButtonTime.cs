@@ -56,7 +56,7 @@ namespace BUTTON.Conditions.EndCondition
 
             screenMessage = realText = "Any player whose button is held for " + buttonHeld + " seconds " + GlobalVars.WIN_LOSE_WORDS[winLoseNum];
 
-            if (rand.NextDouble() < 0.09 && game.getSettings().adult != AdultEnabled.DISABLE)
+            if (rand.NextDouble() < 0.09 && game.getSettings().adult != AdultContent.CLEAN)
             {
                 jokeTimer = DateTime.Now;
                 timerLength += 6;

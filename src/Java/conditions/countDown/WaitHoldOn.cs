@@ -1,5 +1,4 @@
 using System;
-using BUTTON.Audio.Event;
 
 namespace BUTTON.Conditions.CountDown {
     class WaitHoldOn : Condition {

@@ -323,7 +323,7 @@ namespace BUTTON.States
 
                 foreach (Player winner in candidates)
                 {
-                    str += GlobalVars.NUMBERED_WORDS[winner.getPlayerNum()];
+                    str += GlobalVars.NUMBERED_WORDS[(int)winner.getPlayerNum()];
                     str += " ";
                 }
 
@@ -337,7 +337,7 @@ namespace BUTTON.States
 
                 foreach (Player loser in candidates)
                 {
-                    str += GlobalVars.NUMBERED_WORDS[loser.getPlayerNum()];
+                    str += GlobalVars.NUMBERED_WORDS[(int)loser.getPlayerNum()];
                     str += " ";
                 }
                 
