@@ -1,5 +1,6 @@
 using System.Collections;
 using Microsoft.Xna.Framework.Input;
+using BUTTON.Graphics;
 using BUTTON.States;
 using Xunit;
 using static BUTTON.Tests.Harness;
@@ -8,15 +9,47 @@ namespace BUTTON.Tests
 {
     public class BootTests
     {
+        static IEnumerable ToLastLegalScreen(Game1 game)
+        {
+            yield return In<LegalState>(game);
+            LegalState legal = (LegalState)State(game);
+            SpriteManager sprites = game.getStateInfo().GetSpriteManager();
+            for (int screen = 0; screen < 3; screen++)
+            {
+                Assert.Equal(screen, Get<int>(legal, "currentScreen"));
+                yield return (System.Func<bool>)sprites.isPressAVis;
+                yield return Tap(Keys.Enter);
+            }
+            Assert.Equal(3, Get<int>(legal, "currentScreen"));
+            Assert.False(sprites.isPressAVis());
+        }
+
         [Fact]
-        public void LoadsContentAndEntersTheLegalScreen()
+        public void LegalScreensThenLogosThenMainMenu()
         {
             Run(game => Script(game));
 
             static IEnumerable Script(Game1 game)
             {
-                yield return Frames(5);
-                Assert.IsType<LegalState>(State(game));
+                yield return ToLastLegalScreen(game);
+                yield return Tap(Keys.Enter);
+                yield return In<LogoProdState>(game);
+                yield return In<LogoState>(game);
+                yield return In<AlvolioState>(game);
+                yield return In<MainMenu>(game);
+            }
+        }
+
+        [Fact]
+        public void BackOnTheLastLegalScreenQuits()
+        {
+            Run(game => Script(game), quits: true);
+
+            static IEnumerable Script(Game1 game)
+            {
+                yield return ToLastLegalScreen(game);
+                yield return Tap(Keys.Back);
+                yield return Frames(30);
             }
         }
     }

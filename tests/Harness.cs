@@ -31,6 +31,8 @@ namespace BUTTON.Tests
             public ushort Mod;
         }
 
+        static readonly List<Game1> games = new List<Game1>();
+
         unsafe delegate int PushEvent(KeyEvent* ev);
         static PushEvent push;
 
@@ -55,13 +57,16 @@ namespace BUTTON.Tests
             push(&ev);
         }
 
-        /// <summary>Press and release a key, a few frames apart.</summary>
+        /// <summary>Press and release a key; each is waited for until the game has seen it (the game
+        /// can run several updates before SDL's events are read again).</summary>
         public static IEnumerable Tap(Keys key)
         {
             Key(key, true);
-            yield return Frames(3);
+            yield return (Func<bool>)(() => Keyboard.GetState().IsKeyDown(key));
+            yield return null;
             Key(key, false);
-            yield return Frames(3);
+            yield return (Func<bool>)(() => Keyboard.GetState().IsKeyUp(key));
+            yield return null;
         }
 
         public static IEnumerable Frames(int n)
@@ -91,6 +96,20 @@ namespace BUTTON.Tests
             return () => State(game) is T;
         }
 
+        /// <summary>The text lines the sprite manager shows in the middle of the screen.</summary>
+        public static string ScreenText(Game1 game)
+        {
+            List<BUTTON.Graphics.Fonts> lines = Get<List<BUTTON.Graphics.Fonts>>(game.getStateInfo().GetSpriteManager(), "condList");
+            return lines.Count == 0 ? "" : lines[0].getFullText();
+        }
+
+        /// <summary>Skips the boot screens: the state machine goes straight to the main menu.</summary>
+        public static IEnumerable AtMainMenu(Game1 game)
+        {
+            StartAt(game, new MainMenu(game.getStateInfo(), game.getStateInfo().GetSpriteManager()));
+            yield return Frames(3);
+        }
+
         /// <summary>Skips the boot screens: the state machine goes straight to the given state.</summary>
         public static void StartAt(Game1 game, IButtonState state)
         {
@@ -100,24 +119,25 @@ namespace BUTTON.Tests
         }
 
         /// <summary>
-        /// Runs a new Game1 until the script ends (or timeoutSeconds pass) and rethrows what failed in it.
+        /// Runs a new Game1 until the script ends (or timeoutSeconds pass) and rethrows what failed in it;
+        /// with quits, the game must stop by itself before the script ends.
         /// </summary>
-        public static void Run(Func<Game1, IEnumerable> script, double timeoutSeconds = 120, bool pcBuild = true, bool paid = false)
+        public static void Run(Func<Game1, IEnumerable> script, double timeoutSeconds = 120, bool pcBuild = true, bool paid = false, bool quits = false)
         {
             GlobalVars.isPcBuild = pcBuild;
             GlobalVars.isKeyboard = true;
             GlobalVars.setCurrentRoundNum(0);
             GlobalVars.setIsSlowMoRound(false);
             Guide.IsTrialMode = !paid;
-            using (Game1 game = new Game1())
-            {
-                Driver driver = new Driver(game, script(game).GetEnumerator(), timeoutSeconds);
-                game.Components.Add(driver);
-                game.Run();
-                if (driver.Error != null)
-                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(driver.Error).Throw();
-                Assert.True(driver.Done, "the game stopped before its script ended");
-            }
+            // kept, not disposed: disposing (or finalizing) quits SDL, and Mesa's GLX crashes when SDL opens it again
+            Game1 game = new Game1();
+            games.Add(game);
+            Driver driver = new Driver(game, script(game).GetEnumerator(), timeoutSeconds);
+            game.Components.Add(driver);
+            game.Run();
+            if (driver.Error != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(driver.Error).Throw();
+            Assert.True(driver.Done != quits, quits ? "the game did not quit" : "the game stopped before its script ended");
         }
 
         class Driver : GameComponent

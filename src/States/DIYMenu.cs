@@ -34,6 +34,8 @@ namespace BUTTON.States
                     }
                     spriteManger.nextDIYFrame();
                 }
+                if (GlobalVars.getGame().getPlayers()[i].isControlKeyboard())
+                    break;
             }
 
         }
