@@ -110,6 +110,26 @@ namespace BUTTON.Tests
             yield return Frames(3);
         }
 
+        /// <summary>From the main menu through "each player own controller" into the lobby.</summary>
+        public static IEnumerable ToLobby(Game1 game)
+        {
+            yield return AtMainMenu(game);
+            yield return Tap(Keys.Enter);
+            yield return In<ControllerMenu>(game);
+            yield return Tap(Keys.Enter);
+            yield return In<AttractState>(game);
+            yield return Frames(2);
+        }
+
+        /// <summary>The conditions the next round runs, in this order.</summary>
+        public static void NextConditions(Game1 game, params BUTTON.Conditions.Condition[] conditions)
+        {
+            Queue<BUTTON.Conditions.Condition> queue = Get<Queue<BUTTON.Conditions.Condition>>(game.getStateInfo().getConditionManger(), "conditionQueue");
+            queue.Clear();
+            foreach (BUTTON.Conditions.Condition condition in conditions)
+                queue.Enqueue(condition);
+        }
+
         /// <summary>Skips the boot screens: the state machine goes straight to the given state.</summary>
         public static void StartAt(Game1 game, IButtonState state)
         {
@@ -128,6 +148,7 @@ namespace BUTTON.Tests
             GlobalVars.isKeyboard = true;
             GlobalVars.setCurrentRoundNum(0);
             GlobalVars.setIsSlowMoRound(false);
+            GlobalVars.setMaxNumStepsBack(GlobalVars.NUM_STEPS_SETTING_DEFAULT);
             Guide.IsTrialMode = !paid;
             // kept, not disposed: disposing (or finalizing) quits SDL, and Mesa's GLX crashes when SDL opens it again
             Game1 game = new Game1();
