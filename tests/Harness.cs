@@ -155,7 +155,15 @@ namespace BUTTON.Tests
             games.Add(game);
             Driver driver = new Driver(game, script(game).GetEnumerator(), timeoutSeconds);
             game.Components.Add(driver);
-            game.Run();
+            try
+            {
+                game.Run();
+            }
+            finally
+            {
+                Pads.DetachAll();
+                GlobalVars.isCustomController = false;
+            }
             if (driver.Error != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(driver.Error).Throw();
             Assert.True(driver.Done != quits, quits ? "the game did not quit" : "the game stopped before its script ended");

@@ -192,10 +192,6 @@ namespace BUTTON.Controller
             }
             else if (controllerMode == ControllerMode.MEGA_MODE)
             {
-                for (int i = 0; i < MAX_BUTTONS; i++)
-                {
-                    playerButton[i] = Buttons.A;
-                }
                 gamePadState = GamePad.GetState((Microsoft.Xna.Framework.PlayerIndex)controllerNum);
             }
             else if (controllerMode == ControllerMode.MEGA_MODE_4)
