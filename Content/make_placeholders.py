@@ -83,9 +83,9 @@ def xnb(kind, body, flat_after=None):
 
 
 def colour(name):
-    """A flat colour from the name, never near white; the legal screens grey."""
+    """A flat colour from the name, never near white; the legal screens grey, "press A" darker."""
     if 'Legal' in name:
-        return bytes([128, 128, 128, 255])
+        return bytes([64, 64, 64, 255]) if name.endswith('legal_press') else bytes([128, 128, 128, 255])
     h = hashlib.md5(name.encode()).digest()
     return bytes([40 + h[0] % 160, 40 + h[1] % 160, 40 + h[2] % 160, 255])
 

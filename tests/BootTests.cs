@@ -37,13 +37,23 @@ namespace BUTTON.Tests
                 yield return In<LogoState>(game);
                 yield return In<AlvolioState>(game);
                 yield return In<MainMenu>(game);
+                yield return Frames(3);
+                Assert.False(Get<bool[]>(State(game), "activeButtons")[1]);   // no Epic Brawl in the demo
             }
         }
 
         [Fact]
-        public void BackOnTheLastLegalScreenQuits()
+        public void BackOnTheLastLegalScreenOrEscapeQuits()
         {
             Run(game => Script(game), quits: true);
+            Run(game => Escape(game), quits: true);
+
+            static IEnumerable Escape(Game1 game)
+            {
+                yield return AtMainMenu(game);
+                yield return Tap(Keys.Escape);
+                yield return Frames(30);
+            }
 
             static IEnumerable Script(Game1 game)
             {

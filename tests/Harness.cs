@@ -163,6 +163,8 @@ namespace BUTTON.Tests
             {
                 Pads.DetachAll();
                 GlobalVars.isCustomController = false;
+                foreach (Keys key in SdlKeys.Keys)    // a game that quits on a key leaves it down for the next one
+                    Key(key, false);
             }
             if (driver.Error != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(driver.Error).Throw();
