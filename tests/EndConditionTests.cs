@@ -249,6 +249,9 @@ namespace BUTTON.Tests
                 yield return In<VictoryState>(game);
                 yield return Frames(2);
                 Assert.Equal("Sequence round over", ScreenText(game));
+                Assert.Equal(1, game.getPlayers()[0].getWinsInARow());
+                Assert.Single(Get<System.Collections.Generic.List<BUTTON.Graphics.SpriteAnimation>>(game.getStateInfo().GetSpriteManager(), "spriteList"),
+                    s => s is BUTTON.Graphics.VictoryRainbow);
                 yield return (Func<bool>)(() => ScreenText(game) == "gg");
             }
         }

@@ -83,6 +83,7 @@ namespace BUTTON.Tests
             static IEnumerable Script(Game1 game)
             {
                 yield return ToLobby(game);
+                game.getSettings().SetNumSteps(3);
                 NextConditions(game, new BackupCondition(), new GroupHug(), new NormalCountdown(), new EveryoneLoseIfbutton());
                 foreach (Keys key in new[] { Keys.D1, Keys.D2, Keys.D3, Keys.D4 })
                     yield return Tap(key);
@@ -92,7 +93,7 @@ namespace BUTTON.Tests
 
                 yield return In<RunConditionState>(game);
                 yield return Frames(2);
-                Assert.Matches("^Take [3-7] steps back$", ScreenText(game));
+                Assert.Equal("Take 3 steps back", ScreenText(game));   // no more than the settings' steps back
                 yield return Shows(game, "Group hug!");
                 yield return Shows(game, "3");
                 yield return Shows(game, "Go!");
