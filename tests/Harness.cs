@@ -80,6 +80,11 @@ namespace BUTTON.Tests
             return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
         }
 
+        public static T GetStatic<T>(Type owner, string field)
+        {
+            return (T)owner.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
         public static void Set(object owner, string field, object value)
         {
             owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(owner, value);

@@ -151,7 +151,7 @@ namespace BUTTON.Tests
                 Assert.Equal(0, settings.GetMusic());
                 Assert.Equal(0, settings.GetSound());
                 Assert.True(Get<bool>(game.musicManager, "mutedStrong"));
-                Assert.True((bool)typeof(SoundManager).GetField("mutedStrong", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
+                Assert.True(GetStatic<bool>(typeof(SoundManager), "mutedStrong"));
                 Condition[] queue = Get<System.Collections.Generic.Queue<Condition>>(game.getStateInfo().getConditionManger(), "conditionQueue").ToArray();
                 Assert.NotEmpty(queue);
                 Assert.DoesNotContain(queue, c => c.getIsCrazy());

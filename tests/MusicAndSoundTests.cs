@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using BUTTON.States;
@@ -75,8 +74,7 @@ namespace BUTTON.Tests
 
         static IList PlayingInstances()
         {
-            Type pool = typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.SoundEffectInstancePool");
-            return (IList)pool.GetField("_playingInstances", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return GetStatic<IList>(typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.SoundEffectInstancePool"), "_playingInstances");
         }
 
         static bool IsPlaying(SoundEffect effect)
@@ -89,7 +87,7 @@ namespace BUTTON.Tests
 
         static SoundEffect Effect(string field, int index)
         {
-            return ((SoundEffect[])typeof(SoundManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[index];
+            return GetStatic<SoundEffect[]>(typeof(SoundManager), field)[index];
         }
 
         static List<KeyValuePair<SfxType, SoundEffectInstance>> PlayerSounds(Game1 game, int player)

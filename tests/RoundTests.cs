@@ -21,6 +21,17 @@ namespace BUTTON.Tests
             return counter == null ? "" : counter.getFullText();
         }
 
+        static IEnumerable FourPlayersJoin()
+        {
+            foreach (Keys key in new[] { Keys.D1, Keys.D2, Keys.D3, Keys.D4 })
+                yield return Tap(key);
+        }
+
+        static System.Collections.Generic.List<SpriteAnimation>[] PlayerSprites(Game1 game)
+        {
+            return Get<System.Collections.Generic.List<SpriteAnimation>[]>(game.getStateInfo().GetSpriteManager(), "playerAnimList");
+        }
+
         static Func<bool> Shows(Game1 game, string text)
         {
             return () => ScreenText(game) == text;
@@ -85,8 +96,7 @@ namespace BUTTON.Tests
                 yield return ToLobby(game);
                 game.getSettings().SetNumSteps(3);
                 NextConditions(game, new BackupCondition(), new GroupHug(), new NormalCountdown(), new EveryoneLoseIfbutton());
-                foreach (Keys key in new[] { Keys.D1, Keys.D2, Keys.D3, Keys.D4 })
-                    yield return Tap(key);
+                yield return FourPlayersJoin();
                 yield return In<StartConditionState>(game);  // four players start at once
                 yield return Frames(2);
                 Assert.Equal("Put down your controller", ScreenText(game));
@@ -108,7 +118,7 @@ namespace BUTTON.Tests
                 yield return Tap(Keys.D2);
                 Assert.All(game.getPlayers().Take(4), p => Assert.Equal(PlayerActive.DIEING, p.getPlayerState()));
                 Assert.Equal(EnviormentInfo.LIGHTNING, GlobalVars.getEvnInfo());
-                Assert.Contains(Get<System.Collections.Generic.List<SpriteAnimation>[]>(game.getStateInfo().GetSpriteManager(), "playerAnimList")[0], s => s is DeathLightning);
+                Assert.Contains(PlayerSprites(game)[0], s => s is DeathLightning);
                 yield return (Func<bool>)(() => game.getPlayers()[0].getPlayerState() == PlayerActive.DEAD);
 
                 yield return In<VictoryState>(game);
@@ -135,18 +145,17 @@ namespace BUTTON.Tests
                 SpriteManager sprites = game.getStateInfo().GetSpriteManager();
                 yield return ToLobby(game);
                 NextConditions(game, new SlowMo(), new SlowMoCount(), new EveryoneLoseIfbutton());
-                foreach (Keys key in new[] { Keys.D1, Keys.D2, Keys.D3, Keys.D4 })
-                    yield return Tap(key);
+                yield return FourPlayersJoin();
                 yield return Shows(game, "Slow-mo round");
                 yield return Frames(2);
                 Assert.True(sprites.isSlowMo);
                 Assert.Equal("Normal Wait Slow", Get<string>(game.musicManager, "currentTheme"));
-                Assert.True((bool)typeof(SoundManager).GetField("slowMo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
+                Assert.True(GetStatic<bool>(typeof(SoundManager), "slowMo"));
 
                 yield return In<RunCrazyCond>(game);
                 yield return Frames(2);
                 Assert.Equal("Normal Run Slow", Get<string>(game.musicManager, "currentTheme"));
-                CharManager[] characters = Get<System.Collections.Generic.List<SpriteAnimation>[]>(sprites, "playerAnimList").Take(4)
+                CharManager[] characters = PlayerSprites(game).Take(4)
                     .Select(list => list.OfType<CharManager>().Single()).ToArray();
                 Assert.All(characters, c => Assert.Equal(600, c.getAnimMS()));
                 yield return Tap(Keys.D1);
@@ -168,8 +177,7 @@ namespace BUTTON.Tests
                 yield return ToLobby(game);
                 DanceyMode dancey = new DanceyMode();
                 NextConditions(game, dancey, new ImmediateCount(), new EveryoneLoseIfbutton());
-                foreach (Keys key in new[] { Keys.D1, Keys.D2, Keys.D3, Keys.D4 })
-                    yield return Tap(key);
+                yield return FourPlayersJoin();
                 yield return In<RunConditionState>(game);
                 yield return Frames(2);
                 Assert.True(Get<Microsoft.Xna.Framework.Audio.Cue>(game.musicManager, "dancy").IsPlaying);
