@@ -83,6 +83,11 @@ namespace BUTTON.Tests
                 Assert.Equal(PlayerActive.WIN, StateOf(game, 0));
                 yield return Presses(0, 1);
                 Assert.Equal(PlayerActive.DIEING, StateOf(game, 0));
+                Assert.NotEqual(1, exact.getEndRoundIn());    // players who never joined are not out
+                for (int i = 1; i < 4; i++)
+                    game.getPlayers()[i].setPlayerState(PlayerActive.DEAD);
+                yield return Frames(1);
+                Assert.Equal(1, exact.getEndRoundIn());       // everyone who joined is out
 
                 // the words come one at a time, the rule is the count
                 OneAtATime words = new OneAtATime();

@@ -58,7 +58,7 @@ namespace BUTTON.Conditions.EndCondition
             PlayerActive state;
             for (int i = 0; i < 8; i++){
                 state = game.getPlayers()[i].getPlayerState();
-                if (state != PlayerActive.ALIVE && state != PlayerActive.DEAD&&state!=PlayerActive.WIN){
+                if (state != PlayerActive.ALIVE && state != PlayerActive.INACTIVE&&state!=PlayerActive.WIN){
                     howManyNotAlive++;
                 }
                 if (game.getPlayers()[i].getController().numTimesPressed() == buttonPresses && state == PlayerActive.ALIVE){
