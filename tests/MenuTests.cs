@@ -84,6 +84,8 @@ namespace BUTTON.Tests
                 yield return Tap(Keys.Right);
                 Assert.StartsWith("Chaos! 4 players share", Get<string>(text, "text"));
                 yield return Tap(Keys.Right);
+                MenuFont back = Get<System.Collections.Generic.List<SpriteAnimation>>(game.getStateInfo().GetSpriteManager(), "menuFontList").OfType<MenuFont>().Last();
+                Assert.Same(back.menuFontSelected, back.currentFont);
                 yield return Tap(Keys.Enter);
                 yield return In<MainMenu>(game);
 
@@ -183,6 +185,16 @@ namespace BUTTON.Tests
                 yield return In<MainMenu>(game);
                 Assert.Equal(GlobalVars.CRAZY_SETTING_DEFAULT, game.getSettings().crazy);
                 Assert.Equal(GlobalVars.MUSIC_SETTING_DEFAULT, game.getSettings().GetMusic());
+
+                // Backspace goes back from any row, the DIY row too
+                yield return Tap(Keys.Right);
+                yield return Tap(Keys.Enter);
+                yield return In<SettingsMenu>(game);
+                yield return Frames(2);
+                for (int row = 2; row <= 5; row++)
+                    yield return Down(game, row);
+                yield return Tap(Keys.Back);
+                yield return In<MainMenu>(game);
             }
         }
 

@@ -1088,7 +1088,7 @@ namespace BUTTON.Graphics
             loadFont.setPositionUsingMiddle(new Vector2(controllerOffsetFromEdge + controllerXStart + controllerXOffset, controllerFontYStart));
             loadFont.setOriginalPos();
 
-            loadFont = new MenuFont(game, "Back", new Vector2(836, controllerFontYStart), 3);
+            loadFont = new MenuFont(game, "Back", new Vector2(836, controllerFontYStart), 2);
             menuFontList.Add(loadFont);
             loadFont.LoadContent();
             loadFont.setPositionUsingMiddle(new Vector2(controllerOffsetFromEdge + controllerXStart + controllerXOffset * 2, controllerFontYStart));

@@ -119,6 +119,7 @@ namespace BUTTON.States
                 }
                 if (GlobalVars.getGame().getPlayers()[j].getController().backButton())
                 {
+                        menuIndex = MAX_MENU - 1;
                         stateInfo.funcOrder = funcToCall.ON_EXIT;
                         SoundManager.PlaySound(SfxType.BUTTON4, SoundManager.MENU_BUTTON_VOLUME);
                     
