@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 using BUTTON.Conditions.EndCondition;
+using BUTTON.Graphics;
 using BUTTON.States;
 using Xunit;
 using static BUTTON.Tests.Harness;
@@ -113,6 +114,28 @@ namespace BUTTON.Tests
         }
 
         [Fact]
+        public void OnePadModeReadsThePadThatChoseIt()
+        {
+            Run(game => Script(game), pcBuild: false);
+
+            static IEnumerable Script(Game1 game)
+            {
+                yield return Plug(2);
+                yield return AtMainMenu(game);
+                yield return Press(1, A);
+                yield return In<ControllerMenu>(game);
+                yield return Frames(2);
+                yield return Stick(1, true);
+                yield return Press(1, A);
+                yield return In<AttractState>(game);
+                Assert.Equal(ControllerMode.ONE_CONTROLLER, GlobalVars.getControllerMode());
+                yield return Press(0, X);
+                Assert.Equal(PlayerActive.INACTIVE, game.getPlayers()[0].getPlayerState());
+                yield return Join(game, 1, X, 0);
+            }
+        }
+
+        [Fact]
         public void EpicBrawlTwoPlayersPerPadOnFourPads()
         {
             Run(game => Script(game), pcBuild: false, paid: true);
@@ -160,6 +183,7 @@ namespace BUTTON.Tests
                 yield return Frames(2);
                 Assert.Equal(new[] { false, true, true }, ActiveButtons(game));
                 Assert.Equal(1, Get<int>(State(game), "menuLoop"));
+                Assert.StartsWith("4 players per controller", Get<string>(Get<MenuControllerFont>(game.getStateInfo().GetSpriteManager(), "controllerText"), "text"));
                 yield return Press(1, A);
                 yield return In<AttractState>(game);
                 Assert.Equal(ControllerMode.MEGA_MODE, GlobalVars.getControllerMode());

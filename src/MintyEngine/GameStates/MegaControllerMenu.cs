@@ -175,7 +175,10 @@ namespace BUTTON.States
             }
 
 			if (menuLoop != oldMenuLoop)
+			{
 				spriteManger.moveFingerMegaControllerSelect (Math.Abs (menuLoop % MAX_MENU));
+				doText ();
+			}
 		}
 
 		public void draw ()
