@@ -159,10 +159,7 @@ namespace BUTTON.Tests
                 Assert.DoesNotContain(queue, c => c.getIsCrazy());
 
                 // the menu shows what is stored
-                yield return Tap(Keys.Right);
-                yield return Tap(Keys.Enter);
-                yield return In<SettingsMenu>(game);
-                yield return Frames(2);
+                yield return ToSettings(game);
                 Assert.Equal(new[] { 0, 0, 2, 0, 0 }, Sliders(game).Select(s => s.getVal()));
                 yield return Tap(Keys.Right);
                 yield return Tap(Keys.Back);
@@ -187,10 +184,7 @@ namespace BUTTON.Tests
                 Assert.Equal(GlobalVars.MUSIC_SETTING_DEFAULT, game.getSettings().GetMusic());
 
                 // Backspace goes back from any row, the DIY row too
-                yield return Tap(Keys.Right);
-                yield return Tap(Keys.Enter);
-                yield return In<SettingsMenu>(game);
-                yield return Frames(2);
+                yield return ToSettings(game);
                 for (int row = 2; row <= 5; row++)
                     yield return Down(game, row);
                 yield return Tap(Keys.Back);
