@@ -126,7 +126,7 @@ namespace BUTTON.Conditions.EndCondition
                         {
                             prevTimes[i] = DateTime.Now;
                         }
-                        if (DateTime.Now.Subtract(prevTimes[i]).Milliseconds > RAPIDLY)
+                        if (DateTime.Now.Subtract(prevTimes[i]).TotalMilliseconds > RAPIDLY)
                         {
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.DIEING);
                         }
@@ -186,7 +186,7 @@ namespace BUTTON.Conditions.EndCondition
                         {
                             prevTimes[i] = DateTime.Now;
                         }
-                        if (DateTime.Now.Subtract(prevTimes[i]).Milliseconds > RAPIDLY)
+                        if (DateTime.Now.Subtract(prevTimes[i]).TotalMilliseconds > RAPIDLY)
                         {
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.DIEING);
                         }

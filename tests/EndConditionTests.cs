@@ -218,6 +218,10 @@ namespace BUTTON.Tests
 
                 // tap rapidly: players 1 and 3 do, 2 and 4 are too slow
                 Assert.Equal("Tap your button rapidly", ScreenText(game));
+                yield return (Func<bool>)(() => !Get<bool>(sequence, "firstTime"));
+                Get<DateTime[]>(sequence, "prevTimes")[1] = DateTime.Now.AddSeconds(-1.5);
+                yield return Frames(2);
+                Assert.NotEqual(PlayerActive.ALIVE, StateOf(game, 1));    // 1.5 s since the last tap is out at once
                 while (sequence.getScreenMessage() == "Tap your button rapidly")
                 {
                     Key(Keys.D1, true);

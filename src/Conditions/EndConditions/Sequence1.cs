@@ -115,7 +115,7 @@ namespace BUTTON.Conditions.EndCondition
                         {
                             prevTimes[i] = DateTime.Now;
                         }
-                        if (DateTime.Now.Subtract(prevTimes[i]).Milliseconds > RAPIDLY)
+                        if (DateTime.Now.Subtract(prevTimes[i]).TotalMilliseconds > RAPIDLY)
                         {
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.DIEING);
                         }

@@ -168,7 +168,7 @@ namespace BUTTON.Conditions.EndCondition
                             prevTimes[i] = DateTime.Now;
                         }
                         // if the player hasn't pressed their button up to down in a while, they lose
-                        if (DateTime.Now.Subtract(prevTimes[i]).Milliseconds > SeqCondition.RAPIDLY)
+                        if (DateTime.Now.Subtract(prevTimes[i]).TotalMilliseconds > SeqCondition.RAPIDLY)
                         {
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.DIEING);
                         }

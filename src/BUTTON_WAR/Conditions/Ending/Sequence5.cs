@@ -140,7 +140,7 @@ namespace BUTTON.Conditions.EndCondition
                             prevTimes[i] = DateTime.Now;
                         }
 
-                        if (DateTime.Now.Subtract(prevTimes[i]).Milliseconds > SeqCondition.RAPIDLY)
+                        if (DateTime.Now.Subtract(prevTimes[i]).TotalMilliseconds > SeqCondition.RAPIDLY)
                         {
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.DIEING);
                         }
