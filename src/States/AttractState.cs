@@ -128,8 +128,8 @@ namespace BUTTON.States
         }
         private void handlebuttonpress()
         {
-            int structor = (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE || GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE_4) ? 8 : 4;
-            for (int i = 0; i < structor; i++)
+            int playersNum = (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE || GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE_4) ? 8 : 4;
+            for (int i = 0; i < playersNum; i++)
             {
                 Player pl = stateInfo.getGame().getPlayers()[i];
                 if (pl.getController().isButtonUpToDown())

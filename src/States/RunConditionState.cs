@@ -48,8 +48,8 @@ namespace BUTTON.States
                     }
                 }
                 //normal condition setup
-                int structor = (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE || GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE_4) ? 8 : 4;
-                for (int i = 0; i < structor; i++)
+                int playersNum = (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE || GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE_4) ? 8 : 4;
+                for (int i = 0; i < playersNum; i++)
                 {
                     if (stateInfo.getGame().getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
                     {
