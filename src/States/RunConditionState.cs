@@ -92,11 +92,11 @@ namespace BUTTON.States
             }
 
             //check timing
-            float condition;
-            DateTime temp = DateTime.Now;
-            TimeSpan tim = temp.Subtract(startTime);
-            condition = tim.Milliseconds + DateTime.Now.Subtract(startTime).Seconds * 1000;
-            if ((condition >= conditionTime) && conditionTime != -1)
+            float elapsedMs;
+            DateTime now = DateTime.Now;
+            TimeSpan elapsed = now.Subtract(startTime);
+            elapsedMs = elapsed.Milliseconds + DateTime.Now.Subtract(startTime).Seconds * 1000;
+            if ((elapsedMs >= conditionTime) && conditionTime != -1)
             {
                 stateInfo.funcOrder = funcToCall.ON_EXIT;
             }
