@@ -304,7 +304,7 @@ namespace BUTTON.Controller
 
         public void turnOffRumble(LJPlayerIndex playerIndex)
         {
-            GamePad.SetVibration((Microsoft.Xna.Framework.PlayerIndex)playerIndex, (float)0.0f, (float)0.0f);
+            GamePad.SetVibration((Microsoft.Xna.Framework.PlayerIndex)playerIndex, 0.0f, 0.0f);
         }
 
         public void clearUpDown()
