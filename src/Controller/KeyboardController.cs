@@ -23,8 +23,7 @@ namespace BUTTON.Controller
 
         public KeyboardController(LJPlayerIndex playerIndex)
         {
-            KeyboardState keyBStateOld = Keyboard.GetState();
-            this.keyBStateOld = keyBStateOld;
+            this.keyBStateOld = Keyboard.GetState();
             this.time = new DateTime();
             timesPressed = 0;
             pausedSeconds = 0;
@@ -104,8 +103,7 @@ namespace BUTTON.Controller
         public int howLongButtonHeldDown()
         {
             DateTime now = DateTime.Now;
-            int value = (now.Subtract(time).Seconds);
-            return value;
+            return now.Subtract(time).Seconds;
         }
         
         public int numTimesPressed() { return timesPressed;}
