@@ -32,8 +32,8 @@ namespace BUTTON
             graphics = new GraphicsDeviceManager(this);
             Content.RootDirectory = "Content";
             GlobalVars.numControllers = 0;
-            graphics.PreferredBackBufferHeight = 720;
-            graphics.PreferredBackBufferWidth = 1280;
+            graphics.PreferredBackBufferHeight = GlobalVars.SCREEN_HEIGHT;
+            graphics.PreferredBackBufferWidth = GlobalVars.SCREEN_WIDTH;
 
             graphics.IsFullScreen = GlobalVars.isFullScreen;
             GlobalVars.setEnvInfo(EnviormentInfo.NORMAL);
