@@ -73,7 +73,7 @@ namespace BUTTON
         protected override void Initialize()
         {
             GlobalVars.isDemoMode = false;
-            players = new Player[8];
+            players = new Player[GlobalVars.MAX_PLAYERS];
             players[0] = new Player(LJPlayerIndex.One, characters.OCTOPUS);
             players[1] = new Player(LJPlayerIndex.Two, characters.GOAT);
             players[2] = new Player(LJPlayerIndex.Three, characters.CAT);
@@ -146,7 +146,7 @@ namespace BUTTON
             soundFXManger.Update(gameTime);
 
             //update players controllers
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                players[i].update(gameTime);
             }

@@ -36,10 +36,10 @@ namespace BUTTON
             : base(game)
         {
             this.game = game;
-            activePlayerSounds = new List<KeyValuePair<SfxType, SoundEffectInstance>>[8];
-            playUpSound = new bool[8];
+            activePlayerSounds = new List<KeyValuePair<SfxType, SoundEffectInstance>>[GlobalVars.MAX_PLAYERS];
+            playUpSound = new bool[GlobalVars.MAX_PLAYERS];
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 activePlayerSounds[i] = new List<KeyValuePair<SfxType, SoundEffectInstance>>();
                 playUpSound[i] = false;
@@ -178,7 +178,7 @@ namespace BUTTON
 
         private void CleanUpPlayedSfx()
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 for (int k = activePlayerSounds[i].Count - 1; k >= 0; k--)
                 {
@@ -190,7 +190,7 @@ namespace BUTTON
 
         private void DownButtonSounds()
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 if (GlobalVars.getControllerMode() == ControllerMode.TWO_CONTROLLER)
                     if (i >= 4)
