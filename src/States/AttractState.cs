@@ -21,7 +21,7 @@ namespace BUTTON.States
         {
             this.stateInfo = stateInfo;
             this.spriteManger = spriteManger;
-            wasButtonPress = new Boolean[8];
+            wasButtonPress = new Boolean[GlobalVars.MAX_PLAYERS];
             for (int i = 0; i < 4; i++)
             {
                 wasButtonPress[i] = false;
@@ -82,7 +82,7 @@ namespace BUTTON.States
                 spriteManger.gameCountDownText(counterText);
 
                 //puting your finger on this state also allows us to go to the main
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     if (GlobalVars.getGame().getPlayers()[i].getController().startButton())
                     {
@@ -96,7 +96,7 @@ namespace BUTTON.States
             else //otherwise no one is ready
             {
                 //puting your finger on this state also allows us to go to the main
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     if (GlobalVars.getGame().getPlayers()[i].getController().startButton())
                     {
@@ -167,7 +167,7 @@ namespace BUTTON.States
                 stateInfo.addState(new MainMenu(stateInfo,spriteManger));
                 stateInfo.getConditionManger().buildFreshQueue();
                 spriteManger.markForClearScreen();
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     GlobalVars.getGame().getPlayers()[i].resetWLinARow();
                     GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.INACTIVE);
@@ -227,7 +227,7 @@ namespace BUTTON.States
                     }
                     if(button) 
                     {
-                        for(int j = 4; j < 8; j++)
+                        for(int j = 4; j < GlobalVars.MAX_PLAYERS; j++)
                         {
                             Player player = stateInfo.getGame().getPlayers()[j];
                             player.setControllerMode();

@@ -52,7 +52,7 @@ namespace BUTTON.States
 				}
 				doText();
 			}
-			for(int a = 0; a < 8; a++){
+			for(int a = 0; a < GlobalVars.MAX_PLAYERS; a++){
 				if(GlobalVars.getGame().getPlayers()[a].getController().isNewLeft()){
 					menuLoop--;
 
@@ -117,7 +117,7 @@ namespace BUTTON.States
 			switch(Math.Abs(menuLoop % MAX_MENU)){
 				case 0:
 					GlobalVars.setControllerMode(ControllerMode.MANY_CONTROLLER);
-					for(int a = 0; a < 8; a++){
+					for(int a = 0; a < GlobalVars.MAX_PLAYERS; a++){
 						GlobalVars.getGame().getPlayers()[a].setControllerMode();
 					}
 					stateInfo.addState(new AttractState(stateInfo, spriteManger));
@@ -125,7 +125,7 @@ namespace BUTTON.States
 					break;
 				case 1:
 					GlobalVars.setControllerMode(ControllerMode.ONE_CONTROLLER);
-					for(int a = 0; a < 8; a++){
+					for(int a = 0; a < GlobalVars.MAX_PLAYERS; a++){
 						GlobalVars.getGame().getPlayers()[a].setControllerMode();
 					}
 					stateInfo.addState(new AttractState(stateInfo, spriteManger));
@@ -137,7 +137,7 @@ namespace BUTTON.States
 					break;
 			}
 			spriteManger.markForClearScreen();
-			for(int a = 0; a < 8; a++){
+			for(int a = 0; a < GlobalVars.MAX_PLAYERS; a++){
 				GlobalVars.getGame().getPlayers()[a].getController().clearDownUp();
 				GlobalVars.getGame().getPlayers()[a].getController().clearUpDown();
 			}

@@ -23,7 +23,7 @@ namespace BUTTON.States
         }
         public void Update(GameTime gameTime)
         {
-            for (int i = 0; i < 8; ++i)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
             {
                 if (GlobalVars.getGame().getPlayers()[i].getController().acceptButton())
                 {

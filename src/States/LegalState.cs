@@ -48,7 +48,7 @@ namespace BUTTON.States
 			if(currentScreen == 3)
 			{
 				spriteManger.changeLegalScreen (currentScreen);
-				for (int i = 0; i < 8; i++)
+				for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
 				{
 					if (GlobalVars.getGame ().getPlayers () [i].getController ().acceptButton ())
 					{

@@ -49,7 +49,7 @@ namespace BUTTON.States
                 GlobalVars.activeControllers[i] = -1;
 
             GlobalVars.setControllerMode(ControllerMode.MANY_CONTROLLER);
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 GlobalVars.getGame().getPlayers()[i].setControllerMode();
             if (!GlobalVars.isDemoMode)
                 activeButtons[1] = GlobalVars.numControllers > 1;
@@ -77,7 +77,7 @@ namespace BUTTON.States
                 spriteManger.drawMainMenu(MAX_MENU, activeButtons);
             }
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 if (GlobalVars.getGame().getPlayers()[i].getController().isNewLeft())
                 {

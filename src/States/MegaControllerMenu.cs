@@ -65,7 +65,7 @@ namespace BUTTON.States
 
 			makeSureNotOnInvalidSpot ();
 
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
 			{
 
 				if (GlobalVars.getGame ().getPlayers () [i].getController ().isNewLeft ())

@@ -39,7 +39,7 @@ namespace BUTTON.States
             else //the rest of the conditions
             {
                 //determine if the game can start witht the first condition being Hey You Buttons
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     Player pl = stateInfo.getGame().getPlayers()[i];
                     if (pl.getPlayerState() == PlayerActive.ALIVE && pl.getController().buttonDown())
@@ -117,7 +117,7 @@ namespace BUTTON.States
         }
         private void doButtonPress()
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 Player pl = stateInfo.getGame().getPlayers()[i];
                 if (pl.getPlayerState() == PlayerActive.ALIVE)

@@ -29,7 +29,7 @@ namespace BUTTON.States
             startTime = DateTime.Now;
             GlobalVars.setCurrentRoundNum(GlobalVars.getCurrentRoundNum()+1);
             // loop throug players and get them rearly to die or dance
-            for (int i = 0; i < 8; ++i)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
             {
                 Player p = stateInfo.getGame().getPlayers()[i];
                 p.getController().clearTimer();
@@ -74,7 +74,7 @@ namespace BUTTON.States
             spriteManger.formatAndDisplayConditionText(stateInfo.getConditionManger().getCondition().getScreenMessage());
 
             //check for lightning
-            for (int i = 0; i < 8; ++i)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
             {
                 if (GlobalVars.getGame().getPlayers()[i].getPlayerState() == PlayerActive.DIEING &&
                     GlobalVars.getGame().getPlayers()[i].getPreviousPlayerState() != PlayerActive.DIEING)
@@ -115,7 +115,7 @@ namespace BUTTON.States
 
         bool checkForDieingPlayers()
         {
-            for (int i = 0; i < 8; ++i)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
             {
                 if (GlobalVars.getGame().getPlayers()[i].getPlayerState() == PlayerActive.DIEING)
                 {
@@ -144,7 +144,7 @@ namespace BUTTON.States
             
             spriteManger.markForClearScreen();
             GlobalVars.setEnvInfo(EnviormentInfo.NORMAL);
-            for (int i = 0; i < 8; ++i)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
             {
                 if (GlobalVars.getGame().getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
                 {
@@ -156,7 +156,7 @@ namespace BUTTON.States
 
         void doButtonPress()
         {
-            for (int i = 0; i < 8; ++i)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
             {
                 //do button press
                 Player p = stateInfo.getGame().getPlayers()[i];

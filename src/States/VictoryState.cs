@@ -54,7 +54,7 @@ namespace BUTTON.States
             SoundManager.PlaySound(SfxType.ROUND_END, .9f);
 
             //do logic on who won and who lost
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 Player player = stateInfo.getGame().getPlayers()[i];
 
@@ -274,7 +274,7 @@ namespace BUTTON.States
             
             GlobalVars.muteGO = false;
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 GlobalVars.getGame().getPlayers()[i].getController().clearDownUp();
                 GlobalVars.getGame().getPlayers()[i].getController().clearUpDown();
@@ -288,7 +288,7 @@ namespace BUTTON.States
         private void doButtonPress()
         {
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 Player player = stateInfo.getGame().getPlayers()[i];
 
