@@ -56,7 +56,7 @@ namespace BUTTON.States
         }
         public void Update(GameTime gameTime)
         {
-            for (int j = 0; j < MAX_MENU; j++)
+            for (int j = 0; j < GlobalVars.MAX_PLAYERS; j++)
             {
                 if(menuIndex < 5)
                 {
