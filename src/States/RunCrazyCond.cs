@@ -80,7 +80,7 @@ namespace BUTTON.States
                     GlobalVars.getGame().getPlayers()[i].getPreviousPlayerState() != PlayerActive.DIEING)
                 {
                     GlobalVars.setEnvInfo(EnviormentInfo.LIGHTNING);
-                    lightningEndTime = DateTime.Now.Add(TimeSpan.FromSeconds(1));
+                    lightningEndTime = DateTime.Now.Add(TimeSpan.FromSeconds(GlobalVars.LIGHTNING_TIME));
                 }
                 //check for lightning effect
                 if (lightningEndTime <= DateTime.Now)
