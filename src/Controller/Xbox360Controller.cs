@@ -80,7 +80,7 @@ namespace BUTTON.Controller
             bDown = false;
             bLeft = false;
             bRight = false;
-            playerButton = new Buttons[4];
+            playerButton = new Buttons[MAX_BUTTONS];
 
 
             
