@@ -45,7 +45,7 @@ namespace BUTTON.Graphics.Metal
             int yBase = 450;
             int yIdle = 50;
 
-            isHiddenPlayer = new bool[8];
+            isHiddenPlayer = new bool[numPlayer];
             for (int i = 0; i < isHiddenPlayer.Count(); i++)
             {
                 isHiddenPlayer[i] = false;
@@ -109,7 +109,7 @@ namespace BUTTON.Graphics.Metal
                 
                 removeMetals((int)p.getPlayerNum());
 
-                if (p.getWinsInARow() >= 3)                             // 3 Wins = Gold
+                if (p.getWinsInARow() >= GOLD_WINS)                             // 3 Wins = Gold
                 {
                     GoldMetal gold = new GoldMetal(game, pos[(int)p.getPlayerNum(), addOn], (int)p.getPlayerNum());
                     gold.LoadContent();
@@ -118,7 +118,7 @@ namespace BUTTON.Graphics.Metal
                     addOn++;
                 }
 
-                if (p.getWinsInARow() >= 2)                             // 2 Wins = Green
+                if (p.getWinsInARow() >= GREEN_WINS)                             // 2 Wins = Green
                 {
                     GreenMetal green = new GreenMetal(game, pos[(int)p.getPlayerNum(), addOn], (int)p.getPlayerNum());
                     green.LoadContent();
@@ -127,7 +127,7 @@ namespace BUTTON.Graphics.Metal
                     addOn++;
                 }
 
-                if (p.getWinsInARow() >= 1)                             // 1 Wins = Purple
+                if (p.getWinsInARow() >= PURPLE_WINS)                             // 1 Wins = Purple
                 {
                     PurpleMetal purple = new PurpleMetal(game, pos[(int)p.getPlayerNum(), addOn], (int)p.getPlayerNum());
                     purple.LoadContent();
