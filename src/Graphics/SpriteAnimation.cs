@@ -18,8 +18,8 @@ namespace BUTTON.Graphics
         protected Vector2 position;
         protected Game game;
 
-        protected int animMs = 200;
-        protected int orginalAnimMs = 200;
+        protected int animMs = DEFAULT_ANIM_SPEED;
+        protected int orginalAnimMs = DEFAULT_ANIM_SPEED;
         protected DateTime animTimeStamp;
         protected int timeSinceLastFrame;
         protected ContentManager content;

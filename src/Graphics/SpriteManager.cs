@@ -39,7 +39,7 @@ namespace BUTTON.Graphics
 
         const int downButtonOffsetMM = 31;
         const int downButtonOffsetNorm = 37;
-        int downButtonOffset = 37;
+        int downButtonOffset = downButtonOffsetNorm;
         Vector2 framePos = new Vector2(25, 15);
         /// Button and Player Y Vals and Constant to position faster
         
@@ -852,7 +852,7 @@ namespace BUTTON.Graphics
             {
                 if (this.game.getPlayers()[i].getPlayerState() == PlayerActive.WIN)
                 {
-                    victory = new VictoryRainbow(game, new Vector2(charCenterX[i], -35));
+                    victory = new VictoryRainbow(game, new Vector2(charCenterX[i], rainbowLightingYPos));
                     spriteList.Add(victory);
                     victory.LoadContent();
                     victory.setOriginalPos();
