@@ -101,9 +101,9 @@ namespace BUTTON.Graphics
         public SpriteManager(Game1 game) : base(game)
         {
             this.game = game;
-            this.charCenterX = new float[8];
-            this.charNormCenterX = new float[8];
-            this.charMegaCenterX = new float[8];
+            this.charCenterX = new float[GlobalVars.MAX_PLAYERS];
+            this.charNormCenterX = new float[GlobalVars.MAX_PLAYERS];
+            this.charMegaCenterX = new float[GlobalVars.MAX_PLAYERS];
             this.condList = new List<Fonts>();
             charYVal = charYNorm;
             charCenterX[0] = 150;
@@ -116,13 +116,13 @@ namespace BUTTON.Graphics
             charCenterX[7] = 1000;
             int startLoc = 120;
             int offset = 125;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 charNormCenterX[i] = charCenterX[i];
                 charMegaCenterX[i] = startLoc+i*offset;
             }
 
-            this.colorArray = new Color[8];
+            this.colorArray = new Color[GlobalVars.MAX_PLAYERS];
             this.colorArray[0] = Color.Blue;
             this.colorArray[1] = Color.Yellow;
             this.colorArray[2] = Color.Green;
@@ -136,13 +136,13 @@ namespace BUTTON.Graphics
             this.colorArrayMegaMode4[0] = Color.Blue;
             this.colorArrayMegaMode4[1] = Color.Red;
             
-            playerAnimList = new List<SpriteAnimation>[8];
-            for (int i = 0; i < 8; i++)
+            playerAnimList = new List<SpriteAnimation>[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerAnimList[i] = new List<SpriteAnimation>();
             }
-            SpriteManager.isButtonDownState = new Queue<bool>[8];
-            for (int i = 0; i < 8; i++)
+            SpriteManager.isButtonDownState = new Queue<bool>[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 SpriteManager.isButtonDownState[i] = new Queue<bool>();
             }
@@ -151,7 +151,7 @@ namespace BUTTON.Graphics
             bgMan = new BackGroundManager(game);
             bgMan.LoadContent();
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 SpriteAnimation tmp = new CharManager(game, (LJPlayerIndex)i, new Vector2(charCenterX[i], charYVal));
                 tmp = addUniqueSprite(tmp, playerAnimList[i]);
@@ -262,7 +262,7 @@ namespace BUTTON.Graphics
              {
                  spriteList[a].Update(gameTime);
              }
-             for (int i = 0; i < 8; i++)
+             for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
              {
                  for (int j = 0; j < playerAnimList[i].Count; j++)
                  {
@@ -306,7 +306,7 @@ namespace BUTTON.Graphics
                  spriteList[a].Draw(gameTime, spriteBatch);
 
              }
-             for (int i = 0; i < 8; i++)
+             for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
              {
                  if (playerAnimList[i].Count < 0)
                  {
@@ -349,7 +349,7 @@ namespace BUTTON.Graphics
                  }
 
              }
-             for (int i = 0; i < 8; i++)
+             for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
              {
                  for (int j = 0; j < playerAnimList[i].Count; j++)
                  {
@@ -389,7 +389,7 @@ namespace BUTTON.Graphics
             {
                 s.setIsValid(false);
             }
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 for (int k = 0; k < playerAnimList[i].Count; k++)
                 {
@@ -414,7 +414,7 @@ namespace BUTTON.Graphics
         {
             spriteList.Clear();
             condList.Clear();
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerAnimList[i].Clear();
             }
@@ -485,7 +485,7 @@ namespace BUTTON.Graphics
                     condList.RemoveAt(a);
                 }
             }
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                  for (int k = playerAnimList[i].Count - 1; k >= 0; k--)
                  {
@@ -506,7 +506,7 @@ namespace BUTTON.Graphics
 
         public void clearPLayers()
         {
-           for (int i = 0; i < 8; i++)
+           for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerAnimList[i].Clear();
             }
@@ -709,7 +709,7 @@ namespace BUTTON.Graphics
         /// Draws the background Animation for Normal mode
         public void drawAttractMode()
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 metalMan.hidePlayersMetal(i);
             }
@@ -880,7 +880,7 @@ namespace BUTTON.Graphics
         }
         public void removeMetals()
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 metalMan.removeMetals(i);
             }
@@ -914,7 +914,7 @@ namespace BUTTON.Graphics
             {
                 spriteList[a].setAnimMs(600);
             }
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 for (int j = playerAnimList[i].Count - 1; j >= 0; j--)
                 {
@@ -930,7 +930,7 @@ namespace BUTTON.Graphics
             {
                 spriteList[a].setAnimSpeedToOriginal();
             }
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 for (int j = playerAnimList[i].Count - 1; j >= 0; j--)
                 {
