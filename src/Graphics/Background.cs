@@ -20,7 +20,7 @@ namespace BUTTON.Graphics
 
         public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            Rectangle whole = new Rectangle(0, 0, 1280, 720);
+            Rectangle whole = new Rectangle(0, 0, GlobalVars.SCREEN_WIDTH, GlobalVars.SCREEN_HEIGHT);
             spriteBatch.Draw(frame[aniIndex], whole, new Color(255, 255, 255, 255));
         }
 

@@ -38,7 +38,7 @@ namespace BUTTON.Graphics
         }
         public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            Rectangle screen2Rec = new Rectangle(0, 0, 1280, 720);
+            Rectangle screen2Rec = new Rectangle(0, 0, GlobalVars.SCREEN_WIDTH, GlobalVars.SCREEN_HEIGHT);
             if (backgroundIndex- 1 >= 0)
             {
                 spriteBatch.Draw(pairing[backgroundIndex - 1], screen2Rec, new Color((byte)255, (byte)255, (byte)255, (byte)fadeInVal));

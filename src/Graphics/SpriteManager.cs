@@ -158,8 +158,8 @@ namespace BUTTON.Graphics
                 tmp.setOriginalPos();
             }
 
-            this.screenscaleWidth = (float)game.GraphicsDevice.Viewport.Width / 1280;
-            this.screenscaleHeight = (float)game.GraphicsDevice.Viewport.Height / 720;
+            this.screenscaleWidth = (float)game.GraphicsDevice.Viewport.Width / GlobalVars.SCREEN_WIDTH;
+            this.screenscaleHeight = (float)game.GraphicsDevice.Viewport.Height / GlobalVars.SCREEN_HEIGHT;
             this.SpriteScale = Matrix.CreateScale(screenscaleWidth, screenscaleHeight, 1);
         }
         public BackGroundManager GetBGManager()
@@ -192,7 +192,7 @@ namespace BUTTON.Graphics
                     }
                     Fonts tmp = new Fonts(game, text.Substring(0, lastIndexOfSpace), new Vector2(), fullText);
                     tmp.LoadContent();
-                    tmp.setPositionUsingMiddle(new Vector2(1280 / 2, 0));
+                    tmp.setPositionUsingMiddle(new Vector2(GlobalVars.SCREEN_WIDTH / 2, 0));
                     tmp.setOriginalPos();
                     condList.Add(tmp);
                     text = text.Remove(0, lastIndexOfSpace);
@@ -200,7 +200,7 @@ namespace BUTTON.Graphics
             }
             Fonts tmp2 = new Fonts(game, text, new Vector2(), fullText);
             tmp2.LoadContent();
-            tmp2.setPositionUsingMiddle(new Vector2(1280 / 2, 0));
+            tmp2.setPositionUsingMiddle(new Vector2(GlobalVars.SCREEN_WIDTH / 2, 0));
             tmp2.setOriginalPos();
             condList.Add(tmp2);
             centerOnYAixisConditionText(lineStart, tmp2);
@@ -216,8 +216,8 @@ namespace BUTTON.Graphics
             }
             foreach (Fonts f2 in condList)
             {
-                f2.setPosition(new Vector2(1280 / 2, yDisplayStart));
-                f2.setPositionUsingMiddle(new Vector2(1280 / 2, yDisplayStart));
+                f2.setPosition(new Vector2(GlobalVars.SCREEN_WIDTH / 2, yDisplayStart));
+                f2.setPositionUsingMiddle(new Vector2(GlobalVars.SCREEN_WIDTH / 2, yDisplayStart));
                 f2.setOriginalPos();
                 yDisplayStart += (int)offset;
             }
@@ -768,7 +768,7 @@ namespace BUTTON.Graphics
             PressStartFont preCountDown = new PressStartFont(this.game, precountdown, new Vector2(), precountdown);
             preCountDown.LoadContent();
             this.spriteList.Add(preCountDown);
-            preCountDown.setPositionUsingMiddle(new Vector2(1280 / 2, 370));
+            preCountDown.setPositionUsingMiddle(new Vector2(GlobalVars.SCREEN_WIDTH / 2, 370));
             preCountDown.setOriginalPos();
             cleanUpSpriteList();
 
@@ -789,7 +789,7 @@ namespace BUTTON.Graphics
             attractCounter = new Fonts(game, text, new Vector2(), text);
             spriteList.Add(attractCounter);
             attractCounter.LoadContent();
-            attractCounter.setPositionUsingMiddle(new Vector2(1280 / 2, 150));
+            attractCounter.setPositionUsingMiddle(new Vector2(GlobalVars.SCREEN_WIDTH / 2, 150));
             attractCounter.setOriginalPos();
         }
         public void addPlayer(Player player)
