@@ -72,8 +72,8 @@ namespace BUTTON.Graphics
                 {
                     Rectangle size = new Rectangle((int)(position.X),
                         (int)position.Y,
-                        (int)(currentAnimation.getFrames()[aniIndex].Width * 0.75f),
-                        (int)(currentAnimation.getFrames()[aniIndex].Height * 0.75f));
+                        (int)(currentAnimation.getFrames()[aniIndex].Width * GlobalVars.MEGAMODE_SCALE),
+                        (int)(currentAnimation.getFrames()[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
 
                     spriteBatch.Draw(currentAnimation.getFrames()[aniIndex], size, new Color((byte)255, (byte)255, (byte)255, (byte)255));
                 }
@@ -81,8 +81,8 @@ namespace BUTTON.Graphics
                 {
                     Rectangle size = new Rectangle((int)(position.X),
                         (int)position.Y,
-                        (int)(currentAnimation.getFrames()[aniIndex].Width * 0.75f),
-                        (int)(currentAnimation.getFrames()[aniIndex].Height * 0.75f));
+                        (int)(currentAnimation.getFrames()[aniIndex].Width * GlobalVars.MEGAMODE_SCALE),
+                        (int)(currentAnimation.getFrames()[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
 
                     spriteBatch.Draw(currentAnimation.getFrames()[aniIndex], size, new Color((byte)255, (byte)255, (byte)255, (byte)255));
                 }

@@ -44,7 +44,7 @@ namespace BUTTON.Graphics
 
             if (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE || GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE_4)
             {
-                Rectangle rect = new Rectangle((int)p.X, (int)p.Y + 65, (int)(frame[aniIndex].Width * .75f), (int)(frame[aniIndex].Height * .75f));
+                Rectangle rect = new Rectangle((int)p.X, (int)p.Y + 65, (int)(frame[aniIndex].Width * GlobalVars.MEGAMODE_SCALE), (int)(frame[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
                 spriteBatch.Draw(frame[aniIndex], rect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
             }
             else

@@ -27,7 +27,7 @@ namespace BUTTON.Graphics
 			if(GlobalVars.getControllerMode() != ControllerMode.MEGA_MODE && GlobalVars.getControllerMode() != ControllerMode.MEGA_MODE_4){
 				spriteBatch.Draw(this.frame[aniIndex], this.position, new Color(255,255,255,255));
 			}else{
-				Rectangle screenScale = new Rectangle((int)position.X,(int)position.Y,(int)(frame[aniIndex].Width*.75f),frame[aniIndex].Height);
+				Rectangle screenScale = new Rectangle((int)position.X,(int)position.Y,(int)(frame[aniIndex].Width*GlobalVars.MEGAMODE_SCALE),frame[aniIndex].Height);
 				
 				spriteBatch.Draw(this.frame[aniIndex], screenScale, new Color(255,255,255,255));
 			}
