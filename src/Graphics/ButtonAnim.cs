@@ -54,10 +54,10 @@ namespace BUTTON.Graphics
 
             if (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE)
             {
-                Rectangle dest = new Rectangle((int)position.X, (int)position.Y, (int)((float)frame[aniIndex].Width * GlobalVars.MEGAMODE_SCALE), (int)((float)frame[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
+                Rectangle dest = new Rectangle((int)position.X, (int)position.Y, (int)(frame[aniIndex].Width * GlobalVars.MEGAMODE_SCALE), (int)(frame[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
                 spriteBatch.Draw(frame[aniIndex], dest, new Color(255, 255, 255, 255));
             } else if (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE_4) {
-                Rectangle dest = new Rectangle((int)position.X, (int)position.Y, (int)((float)frame[aniIndex].Width * GlobalVars.MEGAMODE_SCALE), (int)((float)frame[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
+                Rectangle dest = new Rectangle((int)position.X, (int)position.Y, (int)(frame[aniIndex].Width * GlobalVars.MEGAMODE_SCALE), (int)(frame[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
                 spriteBatch.Draw(frame[aniIndex], dest, new Color(255, 255, 255, 255));
             }
             else

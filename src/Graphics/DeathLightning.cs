@@ -40,7 +40,7 @@ namespace BUTTON.Graphics
             }
             else
             {
-                Rectangle size = new Rectangle((int)position.X, (int)position.Y, (int)(frame[aniIndex].Width * GlobalVars.MEGAMODE_SCALE), (int)(frame[aniIndex].Height));
+                Rectangle size = new Rectangle((int)position.X, (int)position.Y, (int)(frame[aniIndex].Width * GlobalVars.MEGAMODE_SCALE), frame[aniIndex].Height);
                 spriteBatch.Draw(frame[aniIndex], size, new Color((byte)255, (byte)255, (byte)255, (byte)255));
             }
           

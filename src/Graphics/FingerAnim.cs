@@ -40,7 +40,7 @@ namespace BUTTON.Graphics
 
             finger = FINGER_RANGE / 2 - (int)(percDone * FINGER_RANGE) - 50;
 
-            Vector2 p = new Vector2(position.X, (float)(355 - finger)); //355 is arbitrary
+            Vector2 p = new Vector2(position.X, 355 - finger); //355 is arbitrary
 
             if (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE || GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE_4)
             {

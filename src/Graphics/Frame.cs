@@ -60,7 +60,7 @@ namespace BUTTON.Graphics
 
         public override  void Update(GameTime gameTime)
         {
-            this.timeSinceLastFrame += (int)gameTime.ElapsedGameTime.Milliseconds;
+            this.timeSinceLastFrame += gameTime.ElapsedGameTime.Milliseconds;
             if (this.timeSinceLastFrame >= this.animMs)
             {
                 this.timeSinceLastFrame = 0;
