@@ -75,7 +75,7 @@ namespace BUTTON.Graphics
                         (int)(currentAnimation.getFrames()[aniIndex].Width * GlobalVars.MEGAMODE_SCALE),
                         (int)(currentAnimation.getFrames()[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
 
-                    spriteBatch.Draw(currentAnimation.getFrames()[aniIndex], size, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(currentAnimation.getFrames()[aniIndex], size, new Color(255, 255, 255, 255));
                 }
                 else if (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE_4)
                 {
@@ -84,11 +84,11 @@ namespace BUTTON.Graphics
                         (int)(currentAnimation.getFrames()[aniIndex].Width * GlobalVars.MEGAMODE_SCALE),
                         (int)(currentAnimation.getFrames()[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
 
-                    spriteBatch.Draw(currentAnimation.getFrames()[aniIndex], size, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(currentAnimation.getFrames()[aniIndex], size, new Color(255, 255, 255, 255));
                 }
                 else
                 {
-                    spriteBatch.Draw(currentAnimation.getFrames()[aniIndex], position, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                    spriteBatch.Draw(currentAnimation.getFrames()[aniIndex], position, new Color(255, 255, 255, 255));
                 }
             }
         }

@@ -36,12 +36,12 @@ namespace BUTTON.Graphics
         {
             if (GlobalVars.getControllerMode() != ControllerMode.MEGA_MODE && GlobalVars.getControllerMode() != ControllerMode.MEGA_MODE_4)
             {
-                spriteBatch.Draw(frame[aniIndex], position, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                spriteBatch.Draw(frame[aniIndex], position, new Color(255, 255, 255, 255));
             }
             else
             {
                 Rectangle size = new Rectangle((int)position.X, (int)position.Y, (int)(frame[aniIndex].Width * GlobalVars.MEGAMODE_SCALE), frame[aniIndex].Height);
-                spriteBatch.Draw(frame[aniIndex], size, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                spriteBatch.Draw(frame[aniIndex], size, new Color(255, 255, 255, 255));
             }
           
         }

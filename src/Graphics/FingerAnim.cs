@@ -45,11 +45,11 @@ namespace BUTTON.Graphics
             if (GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE || GlobalVars.getControllerMode() == ControllerMode.MEGA_MODE_4)
             {
                 Rectangle rect = new Rectangle((int)p.X, (int)p.Y + 65, (int)(frame[aniIndex].Width * GlobalVars.MEGAMODE_SCALE), (int)(frame[aniIndex].Height * GlobalVars.MEGAMODE_SCALE));
-                spriteBatch.Draw(frame[aniIndex], rect, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                spriteBatch.Draw(frame[aniIndex], rect, new Color(255, 255, 255, 255));
             }
             else
             {
-                spriteBatch.Draw(frame[aniIndex], p, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                spriteBatch.Draw(frame[aniIndex], p, new Color(255, 255, 255, 255));
             }
         }
 

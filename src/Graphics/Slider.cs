@@ -63,16 +63,16 @@ namespace BUTTON.Graphics
 		public override void Draw (GameTime gameTime, SpriteBatch spriteBatch)
 		{
 			
-			spriteBatch.Draw (slideBar, position, new Color ((byte)255, (byte)255, (byte)255, (byte)255));
+			spriteBatch.Draw (slideBar, position, new Color (255, 255, 255, 255));
 			if (!greyedOut)
 			{
-				spriteBatch.Draw (slideBar, position, new Color ((byte)255, (byte)255, (byte)255, (byte)255));
-				spriteBatch.Draw (frame [aniIndex], absDPos, new Color ((byte)255, (byte)255, (byte)255, (byte)255));
+				spriteBatch.Draw (slideBar, position, new Color (255, 255, 255, 255));
+				spriteBatch.Draw (frame [aniIndex], absDPos, new Color (255, 255, 255, 255));
 			}
 			else
 			{
-				spriteBatch.Draw (slideBar, position, new Color ((byte)128, (byte)128, (byte)128, (byte)100));
-				spriteBatch.Draw (frame [aniIndex], absDPos, new Color ((byte)255, (byte)255, (byte)255, (byte)100));
+				spriteBatch.Draw (slideBar, position, new Color (128, 128, 128, 100));
+				spriteBatch.Draw (frame [aniIndex], absDPos, new Color (255, 255, 255, 100));
 			}
 
 		}

@@ -30,7 +30,7 @@ namespace BUTTON.Graphics.Metal
         {
             if (!isHidden)
             {
-                spriteBatch.Draw(frame[aniIndex], position, new Color((byte)255, (byte)255, (byte)255, (byte)255));
+                spriteBatch.Draw(frame[aniIndex], position, new Color(255, 255, 255, 255));
             }
         }
 
