@@ -38,7 +38,7 @@ namespace BUTTON.Conditions.CountDown
             sd1 = new SoundData(SfxType.COUNTDOWN3);
             sdGO = new SoundData(SfxType.COUNTDOWN4);
             Random rand = new Random(DateTime.Now.Millisecond);
-            r = 500 + (int)(1000 * rand.Next(0, 2));
+            r = 500 + 1000 * rand.Next(0, 2);
             floatTimerMS = GO_DURATION + 3000 - r;
         }
 

@@ -47,7 +47,7 @@ class MultiButtonPress : Condition
 		for( int i = 0; i < 8; i++ )
 		{
 			PlayerActive pState = game.getPlayers()[i].getPlayerState();
-			if (pState != PlayerActive.ALIVE && (int)pState != (int)PlayerActive.SPECTATOR)
+			if (pState != PlayerActive.ALIVE && pState != PlayerActive.SPECTATOR)
 			{
 				deadCount++;
 			}

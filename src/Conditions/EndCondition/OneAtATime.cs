@@ -76,7 +76,7 @@ namespace BUTTON.Conditions.EndCondition
 			for( int i = 0; i < 8; i++ )
 			{
 				PlayerActive pState = game.getPlayers()[i].getPlayerState();
-				if (pState != PlayerActive.ALIVE && (int)pState != (int)PlayerActive.SPECTATOR)
+				if (pState != PlayerActive.ALIVE && pState != PlayerActive.SPECTATOR)
 				{
 					deadCount++;
 				}

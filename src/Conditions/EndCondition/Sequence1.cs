@@ -37,7 +37,7 @@ namespace BUTTON.Conditions.EndCondition
         public override void init()
         {
             rand = new Random(DateTime.Now.Second);
-            numPresses = (int)rand.Next(10, 16);
+            numPresses = rand.Next(10, 16);
             screenMessage = "Tap your button rapidly";
             //populate last presses
             time = DateTime.Now;
@@ -56,7 +56,7 @@ namespace BUTTON.Conditions.EndCondition
             for( int i = 0; i < 8; i++ )
             {
                 PlayerActive pState = game.getPlayers()[i].getPlayerState();
-                if (pState != PlayerActive.ALIVE && (int)pState != (int)PlayerActive.SPECTATOR)
+                if (pState != PlayerActive.ALIVE && pState != PlayerActive.SPECTATOR)
                 {
                     deadCount++;
                 }
@@ -173,7 +173,7 @@ namespace BUTTON.Conditions.EndCondition
         }
         private void Subsequence4()
         {
-            screenMessage = "First player whose button is pressed " + (int)numPresses + " times "+GlobalVars.WIN_LOSE_WORDS[WIN];
+            screenMessage = "First player whose button is pressed " + numPresses + " times "+GlobalVars.WIN_LOSE_WORDS[WIN];
             int timeRemain = seq4Time - DateTime.Now.Subtract(time).Seconds;
             if (timeRemain < seq4Time)
             {
