@@ -57,7 +57,7 @@ namespace BUTTON.Conditions.EndCondition
 			
 			for(int a = 0; a < 8; a++){
 				PlayerActive state = game.getPlayers()[a].getPlayerState();
-				if(state != PlayerActive.ALIVE && state != 0){
+				if(state != PlayerActive.ALIVE && state != PlayerActive.INACTIVE){
 					numAlive++;
 				}
 				if(game.getPlayers()[a].getController().numTimesPressed() == 1
