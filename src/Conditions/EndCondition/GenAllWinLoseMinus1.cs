@@ -34,10 +34,10 @@ namespace BUTTON.Conditions.EndCondition {
 
             playerButtNum = rand.Next(0, GlobalVars.getGame().numActivePLayers);
             if (rand.NextDouble() < .5) {
-                winLoseNum = 0;
+                winLoseNum = WIN;
             }
             else {
-                winLoseNum = 1;
+                winLoseNum = LOSE;
             }
 
             screenMessage = "Everyone " + GlobalVars.WIN_LOSE_WORDS[winLoseNum] + " except the player whose button is pressed " + GlobalVars.NUMBERED_WORDS[playerButtNum].ToLower();
@@ -74,7 +74,7 @@ namespace BUTTON.Conditions.EndCondition {
         private void victoryOtherPlayers(int skip) {
             for (int i = 0; i < 8; i++) {
                 if (i != skip && GlobalVars.getGame().getPlayers()[i].getPlayerState() == PlayerActive.ALIVE) {
-                    if (winLoseNum == 0) {
+                    if (winLoseNum == WIN) {
                         GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.WIN);
 
                     }

@@ -31,9 +31,9 @@ namespace BUTTON.Conditions.EndCondition
 		public override void init(){
 			rand = new Random(DateTime.Now.Millisecond);
 			if(rand.NextDouble() < .10){//.1
-				winLoseNum = 0; //Make them win
+				winLoseNum = WIN; //Make them win
 			}else{
-				winLoseNum = 1; //Make them lose
+				winLoseNum = LOSE; //Make them lose
 			}
 			this.screenMessage = "Any player whose button is pressed " + GlobalVars.WIN_LOSE_WORDS[winLoseNum];
 		}
@@ -62,7 +62,7 @@ namespace BUTTON.Conditions.EndCondition
 				}
 				if(game.getPlayers()[a].getController().numTimesPressed() == 1
 				   		&& (state == PlayerActive.ALIVE) && !playerHasPressed[a]){
-					if(winLoseNum == 0){
+					if(winLoseNum == WIN){
 						GlobalVars.getGame().getPlayers()[a].setPlayerState(PlayerActive.WIN);
 					}else{
 						GlobalVars.getGame().getPlayers()[a].setPlayerState(PlayerActive.DIEING);

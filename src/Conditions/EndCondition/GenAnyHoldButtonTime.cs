@@ -47,11 +47,11 @@ namespace BUTTON.Conditions.EndCondition
 
             if (rand.NextDouble() < CHANCE_WIN_END_CONDITION)
             {
-                winLoseNum = 0;
+                winLoseNum = WIN;
             }
             else
             {
-                winLoseNum = 1;
+                winLoseNum = LOSE;
             }
 
             screenMessage = realText = "Any player whose button is held for " + buttonHeld + " seconds " + GlobalVars.WIN_LOSE_WORDS[winLoseNum];
@@ -117,7 +117,7 @@ namespace BUTTON.Conditions.EndCondition
                 if (game.getPlayers()[i].getController().howLongButtonHeldDown() >= buttonHeld && state == PlayerActive.ALIVE && !playerHasPressed[i])
                 {
 
-                    if (winLoseNum == 0)
+                    if (winLoseNum == WIN)
                     {
                         GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.WIN);
                     }

@@ -33,7 +33,7 @@ namespace BUTTON.Conditions.EndCondition
         public override void init(){
             rand = new Random(DateTime.Now.Millisecond);
             buttonPresses = rand.Next(5, 16);
-            winLoseNum = 0;
+            winLoseNum = WIN;
             screenMessage = "Any player whose button is pressed exactly " + buttonPresses + " times " + GlobalVars.WIN_LOSE_WORDS[winLoseNum];
         }
 

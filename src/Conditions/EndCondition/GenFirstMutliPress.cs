@@ -37,9 +37,9 @@ namespace BUTTON.Conditions.EndCondition
 
             buttonPresses = rand.Next(5,16);    // Chooses the random number from 5 to 15
             if (rand.NextDouble() < CHANCE_WIN_END_CONDITION)         // Chance to win.
-                winLoseNum = 0;
+                winLoseNum = WIN;
             else
-                winLoseNum = 1;
+                winLoseNum = LOSE;
 
 
             screenMessage = "First player whose button is pressed " + buttonPresses + " times " + GlobalVars.WIN_LOSE_WORDS[winLoseNum];          
@@ -79,7 +79,7 @@ namespace BUTTON.Conditions.EndCondition
                 {                    
                     if ((numPreviousPressed() == 0))
                     {
-                        if (winLoseNum == 0)
+                        if (winLoseNum == WIN)
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.WIN);
                         else
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.DIEING);

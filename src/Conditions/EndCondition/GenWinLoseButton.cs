@@ -39,9 +39,9 @@ namespace BUTTON.Conditions.EndCondition
                 playerNum = rand.Next(1, GlobalVars.getGame().numActivePLayers);
             }
             if (rand.NextDouble() < CHANCE_WIN_END_CONDITION){
-                winLoseNum = 0;
+                winLoseNum = WIN;
             }else{
-                winLoseNum = 1;
+                winLoseNum = LOSE;
             }
             screenMessage = GlobalVars.NUMBERED_WORDS[playerNum] + " player whose button is pressed " + GlobalVars.WIN_LOSE_WORDS[winLoseNum];
         }
@@ -64,7 +64,7 @@ namespace BUTTON.Conditions.EndCondition
             for (int i = 0; i < 8; i++){
                 if (game.getPlayers()[i].getController().isButtonUpToDown() &&game.getPlayers()[i].getPlayerState()== PlayerActive.ALIVE && playerHasPressed[i] == false){
                     if (numPreviousPressed() == playerNum){
-                        if (winLoseNum == 0){
+                        if (winLoseNum == WIN){
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.WIN);
                         }else{
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.DIEING);

@@ -81,7 +81,7 @@ namespace BUTTON.Conditions.EndCondition
         }
         private void Subsequence1()
         {
-            screenMessage = "First player whose button is pressed " + numPresses + " times " + GlobalVars.WIN_LOSE_WORDS[1];
+            screenMessage = "First player whose button is pressed " + numPresses + " times " + GlobalVars.WIN_LOSE_WORDS[LOSE];
             int time_left = seq1Time - (DateTime.Now.Subtract(time).Seconds);
             
             if(time_left < 0)
@@ -164,7 +164,7 @@ namespace BUTTON.Conditions.EndCondition
         }
         private void Subsequence4()
         {
-            screenMessage = "First player whose button is pressed " + numPresses + " times " + GlobalVars.WIN_LOSE_WORDS[0];
+            screenMessage = "First player whose button is pressed " + numPresses + " times " + GlobalVars.WIN_LOSE_WORDS[WIN];
             int time_left = seq4Time - (DateTime.Now.Subtract(time).Seconds);
 
             if(time_left < seq4Time)

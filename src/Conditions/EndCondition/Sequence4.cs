@@ -195,7 +195,7 @@ namespace BUTTON.Conditions.EndCondition
 
         private void Subsequence4()
         {
-            screenMessage = "First player whose button is pressed " + numPresses + " times " + GlobalVars.WIN_LOSE_WORDS[0];
+            screenMessage = "First player whose button is pressed " + numPresses + " times " + GlobalVars.WIN_LOSE_WORDS[WIN];
             int timeLeft = seq4Time - DateTime.Now.Subtract(time).Seconds;
 
             if (timeLeft < seq4Time)
