@@ -37,7 +37,6 @@ namespace BUTTON.Conditions
         // indexes into GlobalVars.WIN_LOSE_WORDS
         protected const int WIN = 0;
         protected const int LOSE = 1;
-        protected enum WinLose { WIN, LOSE }
         //////////////
 
 

@@ -35,9 +35,9 @@ namespace BUTTON.Conditions.EndCondition
             rand = new Random(DateTime.Now.Millisecond);
             buttonHeld = rand.Next(3, 6);
             if (rand.NextDouble() < CHANCE_WIN_END_CONDITION)
-                winLoseNum = (int) WinLose.WIN;
+                winLoseNum = WIN;
             else
-                winLoseNum = (int) WinLose.LOSE;
+                winLoseNum = LOSE;
 
             screenMessage = "First player whose button is held for " + buttonHeld + " seconds " + GlobalVars.WIN_LOSE_WORDS[winLoseNum];
 
@@ -69,7 +69,7 @@ namespace BUTTON.Conditions.EndCondition
                 {
                     if (numPreviousPressed() == 0)
                     {
-                        if(winLoseNum == (int) WinLose.WIN)
+                        if(winLoseNum == WIN)
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.WIN);
                         else
                             GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.DIEING);
