@@ -15,8 +15,8 @@ namespace BUTTON.Conditions.EndCondition
             type = ConditionType.END_CONDITION;
             freqType = CondFreq.ENDCON_RARE;
             ticketCalc();
-            playerHasPressed = new bool[8];
-            for (int i = 0; i < 8; i++)
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerHasPressed[i] = false;
             }
@@ -24,8 +24,8 @@ namespace BUTTON.Conditions.EndCondition
 
         public override void reset()
         {
-            playerHasPressed = new bool[8];
-            for (int i = 0; i < 8; i++)
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerHasPressed[i] = false;
             }
@@ -55,7 +55,7 @@ namespace BUTTON.Conditions.EndCondition
         public override bool run()
         {
             bool endCondition = true;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
 
                 if (game.getPlayers()[i].getController().numTimesPressed() == 1 && game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE && !playerHasPressed[i])
@@ -71,7 +71,7 @@ namespace BUTTON.Conditions.EndCondition
 
         private void allPlayersLose()
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 if (GlobalVars.getGame().getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
                 {

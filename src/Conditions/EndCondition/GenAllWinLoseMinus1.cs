@@ -17,14 +17,14 @@ namespace BUTTON.Conditions.EndCondition {
             type = ConditionType.END_CONDITION;
             freqType = CondFreq.ENDCON_COMMON;
             ticketCalc();
-            playerHasPressed = new bool[8];
-            for (int i = 0; i < 8; i++) {
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++) {
                 playerHasPressed[i] = false;
             }
         }
         public override void reset() {
-            playerHasPressed = new bool[8];
-            for (int i = 0; i < 8; i++) {
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++) {
                 playerHasPressed[i] = false;
             }
         }
@@ -58,7 +58,7 @@ namespace BUTTON.Conditions.EndCondition {
         public override bool run() {
             bool runnedOne = true;
 
-            for (int i = 0; i < 8; i++) {
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++) {
                 if (game.getPlayers()[i].getController().numTimesPressed() == 1 && game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE && !playerHasPressed[i]) {
                     if (numPreviousPressed() == playerButtNum) {
                         victoryOtherPlayers(i);
@@ -72,7 +72,7 @@ namespace BUTTON.Conditions.EndCondition {
 
 
         private void victoryOtherPlayers(int skip) {
-            for (int i = 0; i < 8; i++) {
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++) {
                 if (i != skip && GlobalVars.getGame().getPlayers()[i].getPlayerState() == PlayerActive.ALIVE) {
                     if (winLoseNum == WIN) {
                         GlobalVars.getGame().getPlayers()[i].setPlayerState(PlayerActive.WIN);
@@ -89,7 +89,7 @@ namespace BUTTON.Conditions.EndCondition {
         private int numPreviousPressed() {
             int num = 0;
 
-            for (int k = 0; k < 8; k++) {
+            for (int k = 0; k < GlobalVars.MAX_PLAYERS; k++) {
                 if (playerHasPressed[k]) {
                     num++;
                 }

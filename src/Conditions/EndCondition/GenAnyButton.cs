@@ -17,14 +17,14 @@ namespace BUTTON.Conditions.EndCondition
 			this.type = ConditionType.END_CONDITION;
 			this.freqType = CondFreq.ENDCON_COMMON;
 			this.ticketCalc();
-			playerHasPressed = new bool[8];
-			for(int a = 0; a < 8; a++){
+			playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+			for(int a = 0; a < GlobalVars.MAX_PLAYERS; a++){
 				playerHasPressed[a] = false;
 			}
 		}
 		public override void reset(){
-			playerHasPressed = new bool[8];
-			for(int a = 0; a < 8; a++){
+			playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+			for(int a = 0; a < GlobalVars.MAX_PLAYERS; a++){
 				playerHasPressed[a] = false;
 			}
 		}
@@ -55,7 +55,7 @@ namespace BUTTON.Conditions.EndCondition
 			bool rv = true;
 			int numAlive = 0;
 			
-			for(int a = 0; a < 8; a++){
+			for(int a = 0; a < GlobalVars.MAX_PLAYERS; a++){
 				PlayerActive state = game.getPlayers()[a].getPlayerState();
 				if(state != PlayerActive.ALIVE && state != PlayerActive.INACTIVE){
 					numAlive++;

@@ -22,8 +22,8 @@ namespace BUTTON.Conditions.EndCondition
             freqType = CondFreq.ENDCON_OFTEN;
             ticketCalc();
 
-            playerHasPressed = new bool[8];
-            for (int i = 0; i < 8; i++)
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerHasPressed[i] = false;
             }
@@ -31,8 +31,8 @@ namespace BUTTON.Conditions.EndCondition
 
         public override void reset()
         {
-            playerHasPressed = new bool[8];
-            for (int i = 0; i < 8; i++)
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerHasPressed[i] = false;
             }
@@ -104,7 +104,7 @@ namespace BUTTON.Conditions.EndCondition
                 return toReturn;
             }
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
 
                 PlayerActive state = game.getPlayers()[i].getPlayerState();

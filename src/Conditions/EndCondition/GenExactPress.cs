@@ -17,15 +17,15 @@ namespace BUTTON.Conditions.EndCondition
             type = ConditionType.END_CONDITION;
             freqType = CondFreq.ENDCON_OFTEN;
             ticketCalc();
-            playerHasPressed = new Boolean[8];
-            for (int i = 0; i < 8; i++){
+            playerHasPressed = new Boolean[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++){
                 playerHasPressed[i] = false;
             }
         }
 
         public override void reset(){
-            playerHasPressed = new Boolean[8];
-            for (int i = 0; i < 8; i++){
+            playerHasPressed = new Boolean[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++){
                 playerHasPressed[i] = false;
             }
         }
@@ -56,7 +56,7 @@ namespace BUTTON.Conditions.EndCondition
             bool ret = true;
             int howManyNotAlive = 0;
             PlayerActive state;
-            for (int i = 0; i < 8; i++){
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++){
                 state = game.getPlayers()[i].getPlayerState();
                 if (state != PlayerActive.ALIVE && state != PlayerActive.INACTIVE&&state!=PlayerActive.WIN){
                     howManyNotAlive++;

@@ -23,9 +23,9 @@ namespace BUTTON.Conditions.EndCondition
             ticketCalc();
 
             // Sets up all players to be false so they haven't pressed yet
-            playerHasPressed = new bool[8];
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerHasPressed[i] = false;
             }
@@ -48,8 +48,8 @@ namespace BUTTON.Conditions.EndCondition
         public override void reset()
         {
             // We need to reset it here as well just incase they are not all set to false at the start
-            playerHasPressed = new bool[8];
-            for (int i = 0; i < 8; i++)
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerHasPressed[i] = false;
             }
@@ -73,7 +73,7 @@ namespace BUTTON.Conditions.EndCondition
         public override bool run()
         {            
             bool returnBool = true;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 if ((game.getPlayers()[i].getController().numTimesPressed() == buttonPresses) && (game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE) && (playerHasPressed[i] == false))
                 {                    
@@ -100,7 +100,7 @@ namespace BUTTON.Conditions.EndCondition
         private int numPreviousPressed()
         {
             int num = 0;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 if (playerHasPressed[i])
                     num++;

@@ -18,15 +18,15 @@ namespace BUTTON.Conditions.EndCondition
             this.freqType = CondFreq.ENDCON_OFTEN;
             ticketCalc();
 
-            playerHasPressed = new bool[8];
-            for(int i = 0; i < 8; i++)
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for(int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 playerHasPressed[i] = false;
         }
 
         public override void reset()
         {
-            playerHasPressed = new bool[8];
-            for (int i = 0; i < 8; i++)
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 playerHasPressed[i] = false;
         }
 
@@ -61,7 +61,7 @@ namespace BUTTON.Conditions.EndCondition
         public override bool run()
         {
             bool stillValid = true;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 if (game.getPlayers()[i].getController().howLongButtonHeldDown() >= buttonHeld 
                     && game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE
@@ -84,7 +84,7 @@ namespace BUTTON.Conditions.EndCondition
         private int numPreviousPressed()
         {
             int value = 0;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 if (playerHasPressed[i])
                     value++;

@@ -18,15 +18,15 @@ namespace BUTTON.Conditions.EndCondition
             type = ConditionType.END_CONDITION;
             freqType = CondFreq.ENDCON_COMMON;
             ticketCalc();
-            playerHasPressed = new Boolean[8];
-            for (int i = 0; i < 8; i++){
+            playerHasPressed = new Boolean[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++){
                 playerHasPressed[i] = false;
             }
         }
 
         public override void reset(){
-            playerHasPressed = new Boolean[8];
-            for (int i = 0; i < 8; i++){
+            playerHasPressed = new Boolean[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++){
                 playerHasPressed[i] = false;
             }
         }
@@ -61,7 +61,7 @@ namespace BUTTON.Conditions.EndCondition
 
         public override bool run(){
             bool ret = true;
-            for (int i = 0; i < 8; i++){
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++){
                 if (game.getPlayers()[i].getController().isButtonUpToDown() &&game.getPlayers()[i].getPlayerState()== PlayerActive.ALIVE && playerHasPressed[i] == false){
                     if (numPreviousPressed() == playerNum){
                         if (winLoseNum == WIN){
@@ -79,7 +79,7 @@ namespace BUTTON.Conditions.EndCondition
 
         private int numPreviousPressed(){
             int numPressed = 0;
-            for (int i = 0; i < 8; i++){
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++){
                 if (playerHasPressed[i]){
                     numPressed++;
                 }

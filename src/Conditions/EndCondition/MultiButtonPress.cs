@@ -44,7 +44,7 @@ class MultiButtonPress : Condition
 		bool endGameReached = true;
 		int deadCount = 0;
 
-		for( int i = 0; i < 8; i++ )
+		for( int i = 0; i < GlobalVars.MAX_PLAYERS; i++ )
 		{
 			PlayerActive pState = game.getPlayers()[i].getPlayerState();
 			if (pState != PlayerActive.ALIVE && pState != PlayerActive.SPECTATOR)

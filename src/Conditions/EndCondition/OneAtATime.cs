@@ -73,7 +73,7 @@ namespace BUTTON.Conditions.EndCondition
 				}
 			}
 
-			for( int i = 0; i < 8; i++ )
+			for( int i = 0; i < GlobalVars.MAX_PLAYERS; i++ )
 			{
 				PlayerActive pState = game.getPlayers()[i].getPlayerState();
 				if (pState != PlayerActive.ALIVE && pState != PlayerActive.SPECTATOR)

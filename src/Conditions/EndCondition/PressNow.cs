@@ -11,8 +11,8 @@ namespace BUTTON.Conditions.EndCondition
             type = ConditionType.END_CONDITION;
             freqType = CondFreq.ENDCON_COMMON;
             ticketCalc();
-            playerHasPressed = new bool[8];
-            for (int i = 0; i < 8; i++)
+            playerHasPressed = new bool[GlobalVars.MAX_PLAYERS];
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 playerHasPressed[i] = false;
             }
@@ -60,7 +60,7 @@ namespace BUTTON.Conditions.EndCondition
             {
                 screenMessage = "";
             }
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 if (actualTimeLeft == 0)
                 {

@@ -42,7 +42,7 @@ namespace BUTTON.Conditions.EndCondition
             //populate last presses
             time = DateTime.Now;
 
-            prevTimes = new DateTime[8];
+            prevTimes = new DateTime[GlobalVars.MAX_PLAYERS];
         }
 
         public override bool isValid(){ return true; }
@@ -53,7 +53,7 @@ namespace BUTTON.Conditions.EndCondition
             bool buttonsLowEnough = true;
             int deadCount = 0;
 
-            for( int i = 0; i < 8; i++ )
+            for( int i = 0; i < GlobalVars.MAX_PLAYERS; i++ )
             {
                 PlayerActive pState = game.getPlayers()[i].getPlayerState();
                 if (pState != PlayerActive.ALIVE && pState != PlayerActive.SPECTATOR)
@@ -100,13 +100,13 @@ namespace BUTTON.Conditions.EndCondition
             {
                 if( firstTime )
                 {
-                    for( int i = 0; i < 8; ++i )
+                    for( int i = 0; i < GlobalVars.MAX_PLAYERS; ++i )
                     {
                         prevTimes[i] = DateTime.Now;
                     }
                     firstTime = false;
                 }
-                for(int i = 0; i < 8; ++i )
+                for(int i = 0; i < GlobalVars.MAX_PLAYERS; ++i )
                 {
                     if( game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE )
                     {
@@ -134,7 +134,7 @@ namespace BUTTON.Conditions.EndCondition
             }
             if (timeRemain < seq2Time - SUB_SEQUENCE_BUFFER_TIME)
             {
-                for (int i = 0; i < 8; ++i)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
                 {
                     IController controller = game.getPlayers()[i].getController();
                     if (game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
@@ -158,7 +158,7 @@ namespace BUTTON.Conditions.EndCondition
             }
             if (timeRemain < seq3Time - SUB_SEQUENCE_BUFFER_TIME)
             {
-                for (int i = 0; i < 8; ++i)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
                 {
                     IController controller = game.getPlayers()[i].getController();
                     if (game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
@@ -177,7 +177,7 @@ namespace BUTTON.Conditions.EndCondition
             int timeRemain = seq4Time - DateTime.Now.Subtract(time).Seconds;
             if (timeRemain < seq4Time)
             {
-                for (int i = 0; i < 8; ++i)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
                 {
                     if (roundOver)
                     {
@@ -199,7 +199,7 @@ namespace BUTTON.Conditions.EndCondition
             ++tracker;
             time = DateTime.Now;
             firstTime = true;
-            for( int i = 0; i < 8; ++i )
+            for( int i = 0; i < GlobalVars.MAX_PLAYERS; ++i )
             {
                 game.getPlayers()[i].getController().clearTimesPressed();
             }

@@ -50,7 +50,7 @@ namespace BUTTON.Conditions.EndCondition
             //populate last presses
             time = DateTime.Now;
 
-            prevTimes = new DateTime[8];
+            prevTimes = new DateTime[GlobalVars.MAX_PLAYERS];
         }
 
         public override bool isValid(){ return true; }
@@ -61,7 +61,7 @@ namespace BUTTON.Conditions.EndCondition
             bool buttonsLowEnough = true;
             int deadCount = 0;
 
-            for( int i = 0; i < 8; i++ )
+            for( int i = 0; i < GlobalVars.MAX_PLAYERS; i++ )
             {
                 PlayerActive pState = game.getPlayers()[i].getPlayerState();
                 if (pState != PlayerActive.ALIVE && pState != PlayerActive.SPECTATOR)
@@ -111,13 +111,13 @@ namespace BUTTON.Conditions.EndCondition
             {
                 if( firstTime )
                 {
-                    for( int i = 0; i < 8; ++i )
+                    for( int i = 0; i < GlobalVars.MAX_PLAYERS; ++i )
                     {
                         prevTimes[i] = DateTime.Now;
                     }
                     firstTime = false;
                 }
-                for(int i = 0; i < 8; ++i )
+                for(int i = 0; i < GlobalVars.MAX_PLAYERS; ++i )
                 {
                     if( game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE )
                     {
@@ -145,7 +145,7 @@ namespace BUTTON.Conditions.EndCondition
             }
             if (timeRemain < seq2Time - SUB_SEQUENCE_BUFFER_TIME)
             {
-                for (int i = 0; i < 8; ++i)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
                 {
                     IController controller = game.getPlayers()[i].getController();
                     if (game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
@@ -171,13 +171,13 @@ namespace BUTTON.Conditions.EndCondition
             {
                 if (firstTime)
                 {
-                    for (int i = 0; i < 8; ++i)
+                    for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
                     {
                         prevTimes[i] = DateTime.Now;
                     }
                     firstTime = false;
                 }
-                for (int i = 0; i < 8; ++i)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
                 {
                     if (game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
                     {
@@ -211,7 +211,7 @@ namespace BUTTON.Conditions.EndCondition
             int timeRemain = seq5Time - DateTime.Now.Subtract(time).Seconds;
             if (timeRemain < seq5Time)
             {
-                for (int i = 0; i < 8; ++i)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; ++i)
                 {
                     if (roundOver)
                     {
@@ -233,7 +233,7 @@ namespace BUTTON.Conditions.EndCondition
             ++tracker;
             time = DateTime.Now;
             firstTime = true;
-            for( int i = 0; i < 8; ++i )
+            for( int i = 0; i < GlobalVars.MAX_PLAYERS; ++i )
             {
                 game.getPlayers()[i].getController().clearTimesPressed();
             }

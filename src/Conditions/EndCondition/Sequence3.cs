@@ -46,7 +46,7 @@ namespace BUTTON.Conditions.EndCondition
         {
             bool dualPlayer = true;
             int playersDead = 0;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 PlayerActive state = game.getPlayers()[i].getPlayerState();
                 if (state != PlayerActive.ALIVE && state != PlayerActive.INACTIVE)
@@ -91,7 +91,7 @@ namespace BUTTON.Conditions.EndCondition
             }
             if(time_left < seq1Time - SUB_SEQUENCE_BUFFER_TIME_LONG)
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     if(roundOver == true)
                     {
@@ -122,7 +122,7 @@ namespace BUTTON.Conditions.EndCondition
             }
             if (time_left < seq2Time - SUB_SEQUENCE_BUFFER_TIME)
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     IController pController = game.getPlayers()[i].getController();
                     if (game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
@@ -148,7 +148,7 @@ namespace BUTTON.Conditions.EndCondition
             }
             if (time_left < seq3Time - SUB_SEQUENCE_BUFFER_TIME)
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     IController pController = game.getPlayers()[i].getController();
                     if (game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
@@ -169,7 +169,7 @@ namespace BUTTON.Conditions.EndCondition
 
             if(time_left < seq4Time)
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     if (roundOver == true)
                     {
@@ -194,7 +194,7 @@ namespace BUTTON.Conditions.EndCondition
             tracker++;
             time = DateTime.Now;
             roundOver = false;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 game.getPlayers()[i].getController().clearTimesPressed();
             }

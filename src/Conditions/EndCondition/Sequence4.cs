@@ -40,7 +40,7 @@ namespace BUTTON.Conditions.EndCondition
             numPresses = rand.Next(10, 16);
             screenMessage = "Any player whose button is pressed loses";
             time = DateTime.Now;
-            prevTimes = new DateTime[8];
+            prevTimes = new DateTime[GlobalVars.MAX_PLAYERS];
 
         }
 
@@ -61,7 +61,7 @@ namespace BUTTON.Conditions.EndCondition
             //update "endRounding"
             int eliminatedPlayers = 0;
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 PlayerActive state = game.getPlayers()[i].getPlayerState();
                 if (state != PlayerActive.ALIVE && state != PlayerActive.INACTIVE)
@@ -113,7 +113,7 @@ namespace BUTTON.Conditions.EndCondition
                 return;
             }
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
 
                 PlayerActive state = game.getPlayers()[i].getPlayerState();
@@ -149,14 +149,14 @@ namespace BUTTON.Conditions.EndCondition
 
                 if (firstTime)
                 {
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                     {
                         prevTimes[i] = DateTime.Now;
                     }
                     firstTime = false;
                 }
 
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
 
                     if (game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
@@ -200,7 +200,7 @@ namespace BUTTON.Conditions.EndCondition
 
             if (timeLeft < seq4Time)
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     if (roundOver)
                     {
@@ -229,7 +229,7 @@ namespace BUTTON.Conditions.EndCondition
             time = DateTime.Now;
             firstTime = true;
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 game.getPlayers()[i].getController().clearTimesPressed();
             }

@@ -40,7 +40,7 @@ namespace BUTTON.Conditions.EndCondition
             numPresses = rand.Next(10, 16);
             screenMessage = "Tap your button rapidly";
             time = DateTime.Now;
-            prevTimes = new DateTime[8];
+            prevTimes = new DateTime[GlobalVars.MAX_PLAYERS];
 
         }
 
@@ -61,7 +61,7 @@ namespace BUTTON.Conditions.EndCondition
             //update "endRounding"
             int eliminatedPlayers = 0;
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 PlayerActive state = game.getPlayers()[i].getPlayerState();
                 if (state != PlayerActive.ALIVE && state != PlayerActive.INACTIVE)
@@ -117,7 +117,7 @@ namespace BUTTON.Conditions.EndCondition
 
                 if (firstTime)
                 {
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                     {
                         prevTimes[i] = DateTime.Now;
                     }
@@ -128,7 +128,7 @@ namespace BUTTON.Conditions.EndCondition
 
                 }
 
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
 
                     if (game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE)
@@ -178,7 +178,7 @@ namespace BUTTON.Conditions.EndCondition
 
             if (timeLeft < seq3Time - Condition.SUB_SEQUENCE_BUFFER_TIME)
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
 
                     IController controller = game.getPlayers()[i].getController();
@@ -199,7 +199,7 @@ namespace BUTTON.Conditions.EndCondition
 
             if (timeLeft < seq4Time)
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
                 {
                     if (roundOver)
                     {
@@ -228,7 +228,7 @@ namespace BUTTON.Conditions.EndCondition
             time = DateTime.Now;
             firstTime = true;
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
                 game.getPlayers()[i].getController().clearTimesPressed();
             }
