@@ -54,7 +54,7 @@ namespace BUTTON.Conditions.EndCondition
 
         public override bool run()
         {
-            bool endCondition = true;
+            bool keepRunning = true;
             for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
 
@@ -66,7 +66,7 @@ namespace BUTTON.Conditions.EndCondition
                 }
             }
 
-            return endCondition;
+            return keepRunning;
         }
 
         private void allPlayersLose()

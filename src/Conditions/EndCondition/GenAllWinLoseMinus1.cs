@@ -56,7 +56,7 @@ namespace BUTTON.Conditions.EndCondition {
         }
 
         public override bool run() {
-            bool runnedOne = true;
+            bool keepRunning = true;
 
             for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++) {
                 if (game.getPlayers()[i].getController().numTimesPressed() == 1 && game.getPlayers()[i].getPlayerState() == PlayerActive.ALIVE && !playerHasPressed[i]) {
@@ -67,7 +67,7 @@ namespace BUTTON.Conditions.EndCondition {
                     playerHasPressed[i] = true;
                 }
             }
-            return runnedOne;
+            return keepRunning;
         }
 
 

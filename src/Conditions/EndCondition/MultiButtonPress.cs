@@ -41,7 +41,7 @@ class MultiButtonPress : Condition
 	public override string getScreenMessage() { return screenMessage; }
 	public override bool run()
 	{
-		bool endGameReached = true;
+		bool keepRunning = true;
 		int deadCount = 0;
 
 		for( int i = 0; i < GlobalVars.MAX_PLAYERS; i++ )
@@ -67,7 +67,7 @@ class MultiButtonPress : Condition
 		{
 			endRoundin = 1;
 		}
-		return endGameReached;
+		return keepRunning;
 	}
 
 }

@@ -47,7 +47,7 @@ namespace BUTTON.Conditions.EndCondition
 		public override bool run()
         {
 			
-			bool endGameReached = true;
+			bool keepRunning = true;
 			int deadCount = 0;
 			if ( done || ((TIME_BETWEEN_WORDS - DateTime.Now.Subtract(time).Milliseconds < 0) && currentIndex > array.Length))
 			{
@@ -96,7 +96,7 @@ namespace BUTTON.Conditions.EndCondition
 			{
 				endRoundin = 1;
 			}
-			return endGameReached;
+			return keepRunning;
 		}
 
     }

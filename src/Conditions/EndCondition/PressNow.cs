@@ -49,7 +49,7 @@ namespace BUTTON.Conditions.EndCondition
         }
         public override bool run()
         {
-            bool dualPlayer = true;
+            bool keepRunning = true;
             int actualTimeLeft = (countDown -(DateTime.Now.Subtract(startTime).Seconds));
             screenMessage = "Any player whose button is pressed in " + actualTimeLeft + " seconds wins";
             if (actualTimeLeft == 0)
@@ -72,7 +72,7 @@ namespace BUTTON.Conditions.EndCondition
                 }
                
             }
-            return dualPlayer;
+            return keepRunning;
         }
     }
 }

@@ -58,7 +58,7 @@ namespace BUTTON.Conditions.EndCondition
 
         public override bool run()
         {
-            bool buttonsLowEnough = true;
+            bool keepRunning = true;
             int deadCount = 0;
 
             for( int i = 0; i < GlobalVars.MAX_PLAYERS; i++ )
@@ -72,7 +72,7 @@ namespace BUTTON.Conditions.EndCondition
             if (deadCount == GlobalVars.getGame().numActivePLayers)
             {
                 endRoundin = 1;
-                return buttonsLowEnough;
+                return keepRunning;
             }
             switch (tracker)
             {
@@ -94,7 +94,7 @@ namespace BUTTON.Conditions.EndCondition
             }
 
 
-            return buttonsLowEnough;
+            return keepRunning;
         }
 
         private void Subsequence1()

@@ -44,7 +44,7 @@ namespace BUTTON.Conditions.EndCondition
     
         public override bool run()
         {
-            bool dualPlayer = true;
+            bool keepRunning = true;
             int playersDead = 0;
             for (int i = 0; i < GlobalVars.MAX_PLAYERS; i++)
             {
@@ -57,7 +57,7 @@ namespace BUTTON.Conditions.EndCondition
             if (playersDead == GlobalVars.getGame().numActivePLayers)
             {
                 endRoundin = 1;
-                return dualPlayer;
+                return keepRunning;
             }
 
 
@@ -77,7 +77,7 @@ namespace BUTTON.Conditions.EndCondition
                     break;
 
             }
-            return dualPlayer;
+            return keepRunning;
         }
         private void Subsequence1()
         {
