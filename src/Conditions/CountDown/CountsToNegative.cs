@@ -74,9 +74,9 @@ namespace BUTTON.Conditions.CountDown
 
             sdGO = new Condition.SoundData(SfxType.COUNTDOWN4);
 
-            Random temp = new Random(DateTime.Now.Millisecond);
+            Random rand = new Random(DateTime.Now.Millisecond);
 
-            r = 1000 * temp.Next(-8, -2);
+            r = 1000 * rand.Next(-8, -2);
             floatTimerMS -= r;
         }
 
