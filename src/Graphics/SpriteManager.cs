@@ -1355,15 +1355,15 @@ namespace BUTTON.Graphics
         }
         public bool doesSpriteExist(Type sprite, List<SpriteAnimation> list)
         {
-            bool tmp = false;
+            bool exists = false;
             foreach (SpriteAnimation f in list)
             {
                 if (f.GetType() == sprite)
                 {
-                    tmp = true;
+                    exists = true;
                 }
             }
-            return tmp;
+            return exists;
         }
     }
 }
