@@ -18,6 +18,7 @@ namespace BUTTON.Tests
             {
                 Assert.Equal(screen, Get<int>(legal, "currentScreen"));
                 yield return (System.Func<bool>)sprites.isPressAVis;
+                Set(legal, "startTime", System.DateTime.Now.AddMinutes(-1));   // the prompt has waited a minute
                 yield return Tap(Keys.Enter);
             }
             Assert.Equal(3, Get<int>(legal, "currentScreen"));
@@ -36,7 +37,10 @@ namespace BUTTON.Tests
                 yield return In<LogoProdState>(game);
                 yield return In<LogoState>(game);
                 yield return In<AlvolioState>(game);
-                yield return In<MainMenu>(game);
+                yield return (System.Func<bool>)(() => game.getStateInfo().funcOrder == funcToCall.UPDATE);
+                Set(State(game), "startTime", System.DateTime.Now.AddSeconds(-60.5));   // updates stalled past a minute
+                yield return Frames(10);
+                Assert.IsType<MainMenu>(State(game));
                 yield return Frames(3);
                 Assert.False(Get<bool[]>(State(game), "activeButtons")[1]);   // no Epic Brawl in the demo
             }

@@ -94,6 +94,9 @@ namespace BUTTON.Tests
                 yield return CrazyPhase(game, words);
                 Assert.Equal("Any", words.getScreenMessage());
                 yield return (Func<bool>)(() => words.getScreenMessage() == "player");
+                Set(words, "time", DateTime.Now.AddSeconds(-1.1));   // a frame that comes late
+                yield return Frames(3);
+                Assert.Equal("whose", words.getScreenMessage());
                 yield return Presses(1, words.numPresses);
                 Assert.Equal(words.winLoseNum == 0 ? PlayerActive.WIN : PlayerActive.DIEING, StateOf(game, 1));
             }

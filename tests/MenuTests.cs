@@ -112,6 +112,27 @@ namespace BUTTON.Tests
             yield return Frames(2);
         }
 
+        /// <summary>One column of pixels of the next frame, read after everything else is drawn.</summary>
+        class Column : DrawableGameComponent
+        {
+            readonly Rectangle area;
+            public readonly Color[] Pixels;
+            public bool Read;
+
+            public Column(Game game, int x, int y, int height) : base(game)
+            {
+                DrawOrder = int.MaxValue;
+                area = new Rectangle(x, y, 1, height);
+                Pixels = new Color[height];
+            }
+
+            public override void Draw(GameTime gameTime)
+            {
+                GraphicsDevice.GetBackBufferData(area, Pixels, 0, Pixels.Length);
+                Read = true;
+            }
+        }
+
         static Slider[] Sliders(Game1 game)
         {
             return game.getStateInfo().GetSpriteManager().getSliderArray();
@@ -132,6 +153,14 @@ namespace BUTTON.Tests
             {
                 yield return ToSettings(game);
                 Assert.Equal(new[] { 1, 0, 4, 1, 1 }, Sliders(game).Select(s => s.getVal()));
+                // the adult slider is greyed out in the demo: its bar is a translucent grey over the frame
+                Column column = new Column(game, 800, 165, 86);
+                game.Components.Add(column);
+                yield return (Func<bool>)(() => column.Read);
+                game.Components.Remove(column);
+                Color bar = column.Pixels[0], greyed = column.Pixels[60], frame = column.Pixels[85];
+                Assert.All(new[] { (greyed.R, bar.R, frame.R), (greyed.G, bar.G, frame.G), (greyed.B, bar.B, frame.B) },
+                    c => Assert.InRange(c.Item1 - (c.Item2 * 128 * 100 / (255 * 255) + c.Item3 * 155 / 255), -3, 3));
                 yield return Tap(Keys.Left);                  // craziness 0
                 yield return Down(game, 2);                   // the adult row is skipped in the demo
                 yield return Tap(Keys.Left);

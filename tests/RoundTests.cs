@@ -104,7 +104,9 @@ namespace BUTTON.Tests
                 yield return In<RunConditionState>(game);
                 yield return Frames(2);
                 Assert.Equal("Take 3 steps back", ScreenText(game));   // no more than the settings' steps back
-                yield return Shows(game, "Group hug!");
+                Set(State(game), "startTime", DateTime.Now.AddSeconds(-61));   // updates stalled past a minute
+                yield return Frames(5);
+                Assert.Equal("Group hug!", ScreenText(game));
                 yield return Shows(game, "3");
                 yield return Shows(game, "Go!");
 
@@ -119,6 +121,14 @@ namespace BUTTON.Tests
                 Assert.All(game.getPlayers().Take(4), p => Assert.Equal(PlayerActive.DIEING, p.getPlayerState()));
                 Assert.Equal(EnviormentInfo.LIGHTNING, GlobalVars.getEvnInfo());
                 Assert.Contains(PlayerSprites(game)[0], s => s is DeathLightning);
+                SpriteAnimation lightning = Get<SpriteAnimation>(game.getStateInfo().GetSpriteManager().GetBGManager(), "lightning");
+                var shown = new System.Collections.Generic.HashSet<Microsoft.Xna.Framework.Graphics.Texture2D>();
+                yield return (Func<bool>)(() =>
+                {
+                    shown.Add(Get<Microsoft.Xna.Framework.Graphics.Texture2D[]>(lightning, "frame")[lightning.getCurrentFrame()]);
+                    return GlobalVars.getEvnInfo() != EnviormentInfo.LIGHTNING;
+                });
+                Assert.Equal(2, shown.Count);   // the lightning background flickers between its two frames
                 yield return (Func<bool>)(() => game.getPlayers()[0].getPlayerState() == PlayerActive.DEAD);
 
                 yield return In<VictoryState>(game);

@@ -60,7 +60,8 @@ namespace BUTTON.Controller
         public void endPaused()
         { 
             DateTime later = DateTime.Now;
-            pausedSeconds = later.Subtract(pauseTime).Seconds;
+            pausedSeconds = (int)later.Subtract(pauseTime).TotalSeconds;
+            time = time.AddSeconds(pausedSeconds);
             pauseTime = new DateTime();
         }
 

@@ -13,7 +13,7 @@ namespace BUTTON.Graphics
 
         public override void Update(GameTime gameTime)
         {
-            timeSinceLastFrame += gameTime.ElapsedGameTime.Milliseconds;
+            timeSinceLastFrame += (int)gameTime.ElapsedGameTime.TotalMilliseconds;
 
             if (timeSinceLastFrame >= animMs)
             {

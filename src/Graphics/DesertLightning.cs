@@ -20,12 +20,12 @@ namespace BUTTON.Graphics
                 content = new ContentManager(game.Services, "Content");
             }
             frame[0]= content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("BackgroundV2\\bg_desert_lightning_01");
-            frame[1] = content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("BackgroundV2\\bg_desert_lightning_01");
+            frame[1] = content.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("BackgroundV2\\bg_desert_lightning_02");
         }
 
         public override void Update(GameTime gameTime)
         {
-            timeSinceLastFrame += gameTime.ElapsedGameTime.Milliseconds;
+            timeSinceLastFrame += (int)gameTime.ElapsedGameTime.TotalMilliseconds;
 
             if (timeSinceLastFrame >= animMs)
             {

@@ -60,7 +60,7 @@ namespace BUTTON.Graphics
 
         public override  void Update(GameTime gameTime)
         {
-            this.timeSinceLastFrame += gameTime.ElapsedGameTime.Milliseconds;
+            this.timeSinceLastFrame += (int)gameTime.ElapsedGameTime.TotalMilliseconds;
             if (this.timeSinceLastFrame >= this.animMs)
             {
                 this.timeSinceLastFrame = 0;

@@ -63,7 +63,6 @@ namespace BUTTON.Graphics
 		public override void Draw (GameTime gameTime, SpriteBatch spriteBatch)
 		{
 			
-			spriteBatch.Draw (slideBar, position, new Color (255, 255, 255, 255));
 			if (!greyedOut)
 			{
 				spriteBatch.Draw (slideBar, position, new Color (255, 255, 255, 255));

@@ -84,7 +84,7 @@ namespace BUTTON.Graphics
 
         public virtual void Update(GameTime gameTime)
         {
-            this.timeSinceLastFrame += gameTime.ElapsedGameTime.Milliseconds;
+            this.timeSinceLastFrame += (int)gameTime.ElapsedGameTime.TotalMilliseconds;
 
             if (this.timeSinceLastFrame >= animMs)
             {

@@ -400,11 +400,11 @@ namespace BUTTON.Graphics
         }
         public void markSpriteTypeForClear(List<SpriteAnimation> list, Type type)
         {
-            for (int i = 0; i < spriteList.Count; i++)
+            for (int i = 0; i < list.Count; i++)
             {
                 if (list[i].GetType() == type)
                 {
-                    spriteList[i].setIsValid(false);
+                    list[i].setIsValid(false);
                 }
             }
         }
@@ -514,7 +514,7 @@ namespace BUTTON.Graphics
 
         public void clearBackground()
         {
-            for (int a = 0; a < spriteList.Count; a++)
+            for (int a = spriteList.Count - 1; a >= 0; a--)
             {
                 if (spriteList[a] is Background)
                 {

@@ -61,7 +61,7 @@ namespace BUTTON.States
 				}
 				return;
 			}
-            if (DateTime.Now.Subtract(startTime).Seconds >= thridFrameTime && currentScreen == 2)
+            if (DateTime.Now.Subtract(startTime).TotalSeconds >= thridFrameTime && currentScreen == 2)
 			{
 				spriteManger.changeLegalScreen (currentScreen);
 				if (!spriteManger.isPressAVis ())
@@ -77,7 +77,7 @@ namespace BUTTON.States
 					}
 				}
 			}
-            else if (DateTime.Now.Subtract(startTime).Seconds >= secondFrameTime && currentScreen == 1)
+            else if (DateTime.Now.Subtract(startTime).TotalSeconds >= secondFrameTime && currentScreen == 1)
             {
                 spriteManger.changeLegalScreen(currentScreen);
                 if (!spriteManger.isPressAVis())
@@ -93,7 +93,7 @@ namespace BUTTON.States
 					}
                 }
             }
-            else if (DateTime.Now.Subtract(startTime).Seconds >= firstFrameTime && currentScreen == 0)
+            else if (DateTime.Now.Subtract(startTime).TotalSeconds >= firstFrameTime && currentScreen == 0)
             {
               spriteManger.changeLegalScreen(currentScreen);
               if (!spriteManger.isPressAVis())

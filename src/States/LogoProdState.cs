@@ -19,7 +19,7 @@ namespace BUTTON.States
         }
         public void Update(GameTime gameTime)
         {
-            if (DateTime.Now.Subtract(startTime).Seconds >= displayTime)
+            if (DateTime.Now.Subtract(startTime).TotalSeconds >= displayTime)
             {
                 stateInfo.funcOrder = funcToCall.ON_EXIT;
             }

@@ -95,7 +95,7 @@ namespace BUTTON.States
             float elapsedMs;
             DateTime now = DateTime.Now;
             TimeSpan elapsed = now.Subtract(startTime);
-            elapsedMs = elapsed.Milliseconds + elapsed.Seconds * 1000;
+            elapsedMs = (float)elapsed.TotalMilliseconds;
             if ((elapsedMs >= conditionTime) && conditionTime != -1)
             {
                 stateInfo.funcOrder = funcToCall.ON_EXIT;

@@ -101,7 +101,7 @@ namespace BUTTON.States
                     once = false;
                 }
             }
-            if (DateTime.Now.Subtract(startTime).Seconds >= conditionTime && conditionTime != -1)
+            if (DateTime.Now.Subtract(startTime).TotalSeconds >= conditionTime && conditionTime != -1)
             {
                 if(checkForDieingPlayers()) { return;}
                 stateInfo.funcOrder = funcToCall.ON_EXIT;

@@ -49,14 +49,14 @@ namespace BUTTON.Conditions.EndCondition
 			
 			bool keepRunning = true;
 			int deadCount = 0;
-			if ( done || ((TIME_BETWEEN_WORDS - DateTime.Now.Subtract(time).Milliseconds < 0) && currentIndex > array.Length))
+			if ( done || ((TIME_BETWEEN_WORDS - DateTime.Now.Subtract(time).TotalMilliseconds < 0) && currentIndex > array.Length))
 			{
 				screenMessage = " ";
 				done = true;
 			}
 			else
 			{
-				if ((TIME_BETWEEN_WORDS - DateTime.Now.Subtract(time).Milliseconds < 0) && currentIndex == array.Length)
+				if ((TIME_BETWEEN_WORDS - DateTime.Now.Subtract(time).TotalMilliseconds < 0) && currentIndex == array.Length)
 				{
 					screenMessage = GlobalVars.WIN_LOSE_WORDS[winLoseNum] ?? "";
 					currentIndex++;
@@ -64,7 +64,7 @@ namespace BUTTON.Conditions.EndCondition
 				}
 				else
 				{
-					if (TIME_BETWEEN_WORDS - DateTime.Now.Subtract(time).Milliseconds < 0 && currentIndex < array.Length)
+					if (TIME_BETWEEN_WORDS - DateTime.Now.Subtract(time).TotalMilliseconds < 0 && currentIndex < array.Length)
 					{
 						screenMessage = array[currentIndex];
 						currentIndex++;
